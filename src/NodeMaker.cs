@@ -1,0 +1,77 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[System.Serializable]
+public class NodeMaker : UnityEngine.MonoBehaviour
+{
+	public Spline spline_path;
+
+	public SplineMesh spline_path_mesh;
+
+	public GameObject spline_path_gameObject;
+
+	public Spline splineB_path;
+
+	public SplineMesh splineB_path_mesh;
+
+	public GameObject splineB_path_gameObject;
+
+	public int spline_smoothness;
+
+	public int punkty;
+
+	public NodeMaker()
+	{
+	}
+
+	/// <summary>
+	/// Builds both splines from 20 random nodes. Each mesh then gets 10 segments per node (200)
+	/// before it is rebuilt.
+	/// </summary>
+	public virtual void Start()
+	{
+		int num = 0;
+		punkty = 20;
+		while (num < punkty)
+		{
+			nowy_punkt(num);
+			num++;
+		}
+		spline_smoothness = 10;
+		spline_path_mesh.segmentCount = punkty * spline_smoothness;
+		spline_path.UpdateSpline();
+		spline_path_mesh.UpdateMesh();
+		splineB_path_mesh.segmentCount = punkty * spline_smoothness;
+		splineB_path.UpdateSpline();
+		splineB_path_mesh.UpdateMesh();
+	}
+
+	public virtual void nowy_punkt(int i)
+	{
+		float num = 50f;
+		float num2 = 5f;
+		string name = Boo.Lang.Runtime.RuntimeServices.op_Addition("path_node_", (object)i);
+		string name2 = Boo.Lang.Runtime.RuntimeServices.op_Addition("path_node_b", (object)i);
+		((UnityEngine.Object)spline_path.AddSplineNode()).name = name;
+		((UnityEngine.Object)splineB_path.AddSplineNode()).name = name2;
+		// Nodes are looked up by name, so names must be unique in the scene or Find returns
+		// another object.
+		GameObject gameObject = GameObject.Find(name);
+		GameObject gameObject2 = GameObject.Find(name2);
+		gameObject.transform.parent = spline_path_gameObject.transform;
+		gameObject2.transform.parent = splineB_path_gameObject.transform;
+		// X lies in ±55, Y in ±5, and Z steps 50 per node, so node 3 sits 150 ahead of this
+		// object.
+		Vector3 vector = new Vector3(UnityEngine.Random.Range((0f - num2) - 50f, num2 + 50f), UnityEngine.Random.Range(0f - num2, num2), num * (float)i);
+		vector += ((Component)this).transform.position;
+		gameObject.transform.position = vector;
+		gameObject2.transform.position = vector;
+		// Path B is offset from path A by up to half a unit, with X limited to -0.5..0.15.
+		gameObject2.transform.position = gameObject2.transform.position + new Vector3(UnityEngine.Random.Range(-0.5f, 0.15f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f));
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using Boo.Lang;
+using System.Collections;
+using UnityEngine;
+
+[System.Serializable]
+public class SecondSpline : UnityEngine.MonoBehaviour
+{
+	public Spline spline_path;
+
+	public SplineMesh spline_path_mesh;
+
+	public GameObject spline_path_gameObject;
+
+	public int spline_smoothness;
+
+	public int punkty;
+
+	public SecondSpline()
+	{
+	}
+
+	/// <summary>
+	/// Adds 20 'b_' nodes, one coroutine each. It waits 1 s so that every 0.01 s node coroutine has
+	/// finished before the mesh is rebuilt.
+	/// </summary>
+	public virtual IEnumerator Start()
+	{
+		punkty = 20;
+		int i = 0;
+		int count = punkty;
+		while (i < count)
+		{
+			((MonoBehaviour)this).StartCoroutine_Auto(nowy_punkt(i));
+			i++;
+		}
+		yield return (object)new WaitForSeconds(1f);
+		// 5 segments per node gives 100 mesh segments for 20 nodes.
+		spline_smoothness = 5;
+		spline_path_mesh.segmentCount = punkty * spline_smoothness;
+		spline_path.UpdateSpline();
+		spline_path_mesh.UpdateMesh();
+	}
+
+	public virtual IEnumerator nowy_punkt(int i)
+	{
+		yield return (object)new WaitForSeconds(0.01f);
+		string nazwa = Boo.Lang.Runtime.RuntimeServices.op_Addition("path_node_", (object)i);
+		((UnityEngine.Object)spline_path.AddSplineNode()).name = Boo.Lang.Runtime.RuntimeServices.op_Addition("b_", nazwa);
+		GameObject obj = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("b_", nazwa));
+		obj.transform.parent = spline_path_gameObject.transform;
+		// Copies the matching path_node_ made by NodeMaker. If that node is missing, Find returns
+		// null.
+		Vector3 position = GameObject.Find(nazwa).transform.position;
+		position += ((Component)this).transform.position;
+		obj.transform.position = position;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,119 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Descending distance table stored as d_wynik_i and d_nick_i, with 25 slots in memory.
+/// </summary>
+[System.Serializable]
+public class best_distances : UnityEngine.MonoBehaviour
+{
+	public int highscoresCount;
+
+	public string prefix;
+
+	public int[] wyniki;
+
+	public string[] nicki;
+
+	public int lastpos;
+
+	public best_distances()
+	{
+		wyniki = new int[25];
+		nicki = new string[25];
+	}
+
+	public virtual void Start()
+	{
+		prefix = "dist_";
+		LoadHighscores();
+		RenderDistances();
+	}
+
+	public virtual void RenderDistances()
+	{
+		int num = 0;
+		while (num < highscoresCount)
+		{
+			string text = Boo.Lang.Runtime.RuntimeServices.op_Addition(prefix, (object)num);
+			((UILabel)GameObject.Find(text).GetComponent(typeof(UILabel))).text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((num + 1).ToString(), ". "), (object)wyniki[num]), " - "), nicki[num]);
+			num++;
+		}
+	}
+
+	/// <summary>
+	/// Inserts at the first slot whose distance is not greater. A tie goes above the older equal
+	/// entry.
+	/// </summary>
+	public virtual void SubmitDistance(string name, int wynik)
+	{
+		int num = 0;
+		num = 0;
+		lastpos = 23;
+		while (wyniki[num] > wynik)
+		{
+			num++;
+		}
+		PrzesunWdol(num);
+		wyniki[num] = wynik;
+		nicki[num] = name;
+		lastpos = num;
+		SaveHighscores();
+		RenderDistances();
+	}
+
+	/// <summary>
+	/// Moves entries param..15 down one slot, overwriting slot 16, then blanks slot param.
+	/// </summary>
+	public virtual void PrzesunWdol(int param)
+	{
+		int num = 0;
+		num = 15;
+		while (num >= param)
+		{
+			wyniki[num + 1] = wyniki[num];
+			nicki[num + 1] = nicki[num];
+			num--;
+		}
+		wyniki[param] = 0;
+		nicki[param] = "nic";
+		RenderDistances();
+	}
+
+	/// <summary>
+	/// Renames the entry last inserted by SubmitDistance with the stored player name.
+	/// </summary>
+	public virtual void OnSubmit()
+	{
+		nicki[lastpos] = PlayerPrefs.GetString("yourname");
+		Debug.Log(PlayerPrefs.GetString("yourname"));
+		RenderDistances();
+	}
+
+	/// <summary>
+	/// Loads 15 entries. Missing keys read as 0 and an empty name.
+	/// </summary>
+	public virtual void LoadHighscores()
+	{
+		for (int i = 0; i < 15; i++)
+		{
+			wyniki[i] = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_wynik_", (object)i));
+			nicki[i] = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_nick_", (object)i));
+		}
+	}
+
+	public virtual void SaveHighscores()
+	{
+		// Saves only the first highscoresCount entries.
+		for (int i = 0; i < highscoresCount; i++)
+		{
+			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_wynik_", (object)i), wyniki[i]);
+			PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_nick_", (object)i), nicki[i]);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using Boo.Lang;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Z rotation tweens linearly to 0, and the camera shakes 0.2 s before that tween ends.
+/// </summary>
+[System.Serializable]
+public class bigcube_tween_rotation : UnityEngine.MonoBehaviour
+{
+	public mainSteering mainSteering;
+
+	public bigcube_tween_rotation()
+	{
+	}
+
+	public virtual IEnumerator Start()
+	{
+		mainSteering = (mainSteering)GameObject.Find("vehicle").GetComponent("mainSteering");
+		Debug.Log(10f / mainSteering.fwd_speed * 32);
+		GameObject gameObject = ((Component)this).gameObject;
+		Hash hash = new Hash();
+		((System.Collections.Hashtable)hash).Add((object)"z", (object)0);
+		((System.Collections.Hashtable)hash).Add((object)"time", (object)(10f / mainSteering.fwd_speed * 32));
+		((System.Collections.Hashtable)hash).Add((object)"easetype", (object)"linear");
+		iTween.RotateTo(gameObject, (System.Collections.Hashtable)hash);
+		yield return (object)new WaitForSeconds((float)(10f / mainSteering.fwd_speed * 32 - 0.2f));
+		ThinksquirrelSoftware.Utilities.CameraShake.Shake();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,113 @@
+using UnityEngine;
+
+[System.Serializable]
+public class highscores : MonoBehaviour {
+	public int highscoresCount;
+	public string prefix;
+	public int[] wyniki;
+	public string[] nicki;
+	public int lastpos;
+	
+	public highscores () {
+		this.wyniki = new int[25];
+		this.nicki = new string[25];
+	}
+	
+	public virtual void Start () {
+		this.prefix = "score_";
+		this.LoadHighscores();
+		this.RenderHighscores();
+	}
+	
+	public virtual void RenderHighscores () {
+		System.Int32 num;
+		
+		// Each row needs a label object named prefix plus its index, for example "score_0".
+		for(num = 0; num < this.highscoresCount; num++) {
+			string labelPrefix = this.prefix;
+			System.Int32 index = num;
+			
+			string name = labelPrefix + index;
+			((UILabel)GameObject.Find(name).GetComponent(typeof(UILabel))).text = ""+(num + 1) + ". " + this.wyniki[num] + " - " + this.nicki[num];
+		}
+	}
+	
+	/// <summary>
+	/// Places the score after all higher scores, shifts the lower ones down, then saves and
+	/// redraws.
+	/// </summary>
+	public virtual void SubmitScore (string name, int wynik) {
+		System.Int32 i;
+		i = 0;
+		
+		this.lastpos = 23;
+		// The scan stops at the first score that is less than or equal to wynik, so a tie goes
+		// above the earlier entry.
+		for(; this.wyniki[i] > wynik; i++) {}
+		
+		this.PrzesunWdol(i);
+		this.wyniki[i] = wynik;
+		this.nicki[i] = name;
+		
+		this.lastpos = i;
+		
+		this.SaveHighscores();
+		this.RenderHighscores();
+	}
+	
+	/// <summary>
+	/// Moves entries from index param to 15 down by one place, then clears the slot at param.
+	/// </summary>
+	public virtual void PrzesunWdol (int param) {
+		System.Int32 num2;
+		
+		for(num2 = 15; num2 >= param; num2--) {
+			this.wyniki[num2 + 1] = this.wyniki[num2];
+			this.nicki[num2 + 1] = this.nicki[num2];
+		}
+		
+		this.wyniki[param] = 0;
+		this.nicki[param] = "nic";
+		
+		this.RenderHighscores();
+	}
+	
+	/// <summary>
+	/// Replaces the name in the last submitted slot with the saved player name.
+	/// </summary>
+	public virtual void OnSubmit () {
+		this.nicki[this.lastpos] = PlayerPrefs.GetString("yourname");
+		Debug.Log(PlayerPrefs.GetString("yourname"));
+		this.RenderHighscores();
+	}
+	
+	public virtual void LoadHighscores () {
+		// Always loads 15 entries, while saving and drawing use highscoresCount.
+		for(int i = 0; i < 15; i++) {
+			this.wyniki[i] = PlayerPrefs.GetInt("wynik_" + i);
+			this.nicki[i] = PlayerPrefs.GetString("nick_" + i);
+		}
+	}
+	
+	//ZAPIS WYNIKÓW DO PLIKU OGÓLNEGO GRY
+	//PlayerFPrefs wbrew nazwie wszystko obsługuje
+	public virtual void SaveHighscores () {
+		System.Int32 num3;
+		
+		for(num3 = 0; num3 < this.highscoresCount; num3++) {
+			string scorePrefix = "wynik_";
+			System.Int32 index = num3;
+			
+			string key = scorePrefix + index;
+			PlayerPrefs.SetInt(key, this.wyniki[num3]);
+			string nickPrefix = "nick_";
+			
+			string nickKey = nickPrefix + num3;
+			PlayerPrefs.SetString(nickKey, this.nicki[num3]);
+		}
+	}
+	
+	public virtual void Main() {
+	}
+	
+}
