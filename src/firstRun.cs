@@ -45,7 +45,7 @@ public class firstRun : MonoBehaviour {
 	public virtual void Update () {
 		// Rotates the phone picture around 90 degrees by up to 30 degrees either way, following
 		// the steering.
-		float newAngle = Mathf.Lerp(this.smartphone.transform.localEulerAngles.z, 90 + this.mainSteering.dir * 30f, Time.deltaTime * 5f);
+		float newAngle = Mathf.Lerp(this.smartphone.transform.localEulerAngles.z, (float)(90 + this.mainSteering.dir * 30f), Time.deltaTime * 5f);
 		Vector3 angles = this.smartphone.transform.localEulerAngles;
 		angles.z = newAngle;
 		this.smartphone.transform.localEulerAngles = angles;
