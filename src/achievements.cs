@@ -134,16 +134,18 @@ public class achievements : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call adds the current run's distance, score and misses onto the totals.
+	/// Copies the run's values, then checks. The totals are the saved ones, which hold every
+	/// finished run, plus the run in progress (playing 1) once.
 	/// </summary>
 	public virtual void AktualizujWartosci()
 	{
 		near_missy = mainSteering.near_miss_count;
 		wynik = mainSteering.score;
 		dystans = (int)mainSteering.distance;
-		dystans_ogolem += dystans;
-		wynik_ogolem += wynik;
-		near_missy_ogolem += near_missy;
+		dystans_ogolem = PlayerPrefs.GetInt("total_distance") + dystans * mainSteering.playing;
+		wynik_ogolem = PlayerPrefs.GetInt("total_score") + wynik * mainSteering.playing;
+		near_missy_ogolem = PlayerPrefs.GetInt("total_misses") + near_missy * mainSteering.playing;
+		Sprawdzacz();
 	}
 
 	public virtual void PrzypiszZaliczenia()

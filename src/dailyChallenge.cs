@@ -69,6 +69,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		near_missy_w_paru = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("misses", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
 		dystans_w_paru = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("distance", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
 		wynik_w_paru = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("score", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
+		dzien = DateTime.Now.DayOfYear;
 		aleCo val = dailys[dzien % ((System.Array)dailys).Length].typ;
 		if (val == aleCo.dystans_raz)
 		{
@@ -125,7 +126,6 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		}
 		// data has the same day_year form as the PlayerPrefs key suffix.
 		data = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object)DateTime.Now.DayOfYear, "_"), (object)DateTime.Now.Year);
-		dzien = DateTime.Now.DayOfYear;
 		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(data, ", "), (object)dzien), " dzien roku."), "Daily #"), (dzien % ((System.Array)dailys).Length).ToString()), ", bo length="), (object)((System.Array)dailys).Length));
 		// The index wraps by day of year: with 7 challenges, day 45 picks 45 % 7 = 3. An empty
 		// dailys throws on the modulo.
@@ -190,6 +190,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		{
 			Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Daily ", dzisiejszy.desc), " zaliczony! "));
 			czyZaliczony = 1;
+			PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + dzisiejszy.reward);
 			// The flag is saved before the panel animation, so it persists even if the coroutine
 			// stops early.
 			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("isDone_", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year), 1);
@@ -204,8 +205,8 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Copies this run's stats and adds them to the multi-run totals, so each call adds the run's
-	/// values again. bonuxy_zebrane is not updated here.
+	/// Copies this run's stats, bonuses collected among them, and adds them to the multi-run
+	/// totals; mainSteering calls it once at each game over.
 	/// </summary>
 	public virtual void AktualizujWartosci()
 	{
@@ -216,6 +217,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		wynik_w_paru += wynik_raz;
 		near_missy_w_paru += near_missy_raz;
 		combo = mainSteering.combo_value;
+		bonuxy_zebrane = mainSteering.bonuses_gained;
 	}
 
 	/// <summary>

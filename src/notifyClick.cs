@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// OnClick is an empty coroutine, so clicks on this object have no effect.
+/// A click closes the notification: it fades the panel out, then disables it.
 /// </summary>
 public class notifyClick : MonoBehaviour {
 
@@ -14,7 +14,9 @@ public GameObject notifypanel;
 	}
 	
 	public IEnumerator OnClick () {
-	yield break;
+	TweenAlpha.Begin(notifypanel,0.5f,0);
+	yield return new WaitForSeconds(0.5f);
+	notifypanel.GetComponent<UIPanel>().enabled=false;
 	}
 	
 

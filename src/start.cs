@@ -6,9 +6,10 @@ public GameObject menu;
 public mainSteering mainSteering;
 
 	/// <summary>
-	/// Clicking does nothing.
+	/// Starts the run.
 	/// </summary>
 	public void OnClick () {
+	StartCoroutine(mainSteering.StartGry());
 	}
 	
 }
