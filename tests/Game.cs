@@ -19,7 +19,7 @@ public abstract class Game : IDisposable
 	}
 
 	/// <summary>Loads scene "gra" for a returning player (tutorial done) unless firstLaunch.</summary>
-	protected mainSteering Load(bool firstLaunch = false)
+	protected static mainSteering Load(bool firstLaunch = false)
 	{
 		if (!firstLaunch) PlayerPrefs.SetInt("the_first_play", 1);
 		Host.Start(server, 7);
@@ -30,16 +30,42 @@ public abstract class Game : IDisposable
 	protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 	protected static string Do(string command) => Host.Do(command);
 	protected static void Wait(float seconds) => Engine.Run(seconds);
+	/// <summary>Runs frames until the condition holds (the server answers in real time), for at most 5 s.</summary>
+	protected static void Until(Func<bool> condition)
+	{
+		var watch = System.Diagnostics.Stopwatch.StartNew();
+		while (!condition() && watch.ElapsedMilliseconds < 5000) Engine.Frame();
+	}
 
-	/// <summary>Starts a run from the menu and flies straight until it has begun.</summary>
-	protected mainSteering Fly()
+	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+	protected static bool Shown(string panel) => Get<UIPanel>(panel).enabled;
+
+	/// <summary>Starts a run with the menu's button, flying straight, with no obstacles but those a test puts.</summary>
+	protected static mainSteering Fly()
 	{
 		var ms = Load();
-		Wait(1);
+		Wait(0.5f);
 		Do("tilt 0 0 -1");
-		Ship.StartCoroutine(ms.StartGry());
-		Wait(2.5f);
+		Do("click start");
+		Wait(2.2f);
+		ms.CancelInvoke("Rez");
 		return ms;
+	}
+
+	/// <summary>An obstacle (or another prefab) x to the side and z ahead of the ship, sized as given once its Start has run.</summary>
+	protected static GameObject Ahead(GameObject prefab, float x, float z, float width = 10, float depth = 10)
+	{
+		var go = (GameObject)UnityEngine.Object.Instantiate(prefab, Ship.transform.position + new Vector3(x, 0, z), Quaternion.identity);
+		Engine.Frame();
+		if (go.GetComponent<obstacle>() != null) go.transform.localScale = new Vector3(width, 100, depth);
+		return go;
+	}
+
+	/// <summary>Flies into an obstacle straight ahead.</summary>
+	protected static void Crash()
+	{
+		Ahead(Ship.obstacle.gameObject, 0, 15);
+		Wait(0.5f);
 	}
 
 	public void Dispose()
