@@ -58,7 +58,7 @@ public class EventTests : Game
 	[InlineData("falling", "Total Collapse", 16)]
 	[InlineData("darkness", "Pitch-black Night", 12)]
 	[InlineData("earthquake", "Earthquake", 13)]
-	[InlineData("caminvert", "Inversion", 19.5f)]
+	[InlineData("caminvert", "Inversion", 21.5f)]
 	[InlineData("growing", "growing voxels", 16)]
 	public void Each_event_plays_and_pays_when_survived(string debugName, string title, float length)
 	{
