@@ -112,6 +112,7 @@ public static class Scenes
 		ms.highscores_panel1 = Panel("highscore_panel", false, typeof(UIPanelAlpha));
 		ms.highscores_panel2 = Panel("distances");
 		ms.highscores_panel3 = Panel("hajskory", false, typeof(UIPanelAlpha));
+		ms.highscores_panel1.GetComponent<UIPanelAlpha>().alpha = ms.highscores_panel3.GetComponent<UIPanelAlpha>().alpha = 0;
 		Obj("boxie");
 		Obj("doubler_label");
 

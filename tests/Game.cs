@@ -40,10 +40,10 @@ public abstract class Game : IDisposable
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 	protected static bool Shown(string panel) => Get<UIPanel>(panel).enabled;
 
-	/// <summary>Starts a run with the menu's button, flying straight, with no obstacles but those a test puts.</summary>
-	protected static mainSteering Fly()
+	/// <summary>Starts a run with the menu's button (loading the scene first unless loaded), flying straight, with no obstacles but those a test puts.</summary>
+	protected static mainSteering Fly(bool loaded = false)
 	{
-		var ms = Load();
+		var ms = loaded ? Ship : Load();
 		Wait(0.5f);
 		Do("tilt 0 0 -1");
 		Do("click start");
