@@ -57,6 +57,8 @@ public class RunTests : Game
 		Wait(1);
 		float x = ms.transform.position.x;
 		Assert.True(x > 20, "tilting right moves right: " + x);
+		Assert.InRange(GameObject.Find("UI").transform.eulerAngles.y, 300, 359);
+		Assert.InRange(GameObject.Find("game_camera").transform.localEulerAngles.z, 270, 359);
 		Do("tilt -0.3 -0.5 -0.866");
 		Wait(1);
 		Assert.True(ms.transform.position.x < x - 20);
