@@ -8,9 +8,9 @@ public partial class notify : MonoBehaviour {
 	void convert (string text, int id) {
 	string[] czesci = text.Split('|');
 	title = czesci[0];
-	desc = czesci.Length > 1 ? czesci[1] : string.Empty;
-	action = czesci.Length > 2 ? czesci[2] : string.Empty;
-	instruction = czesci.Length > 3 ? czesci[3] : string.Empty;
+	desc = czesci[1];
+	action = czesci[2];
+	instruction = czesci[3];
 	ShowNotif();
 	}
 

@@ -86,7 +86,6 @@ namespace UnityEngine
 		public static Color blue => new Color(0, 0, 1);
 		public static Color red => new Color(1, 0, 0);
 		public static Color white => new Color(1, 1, 1);
-		public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 	}
 
 	public static class Mathf

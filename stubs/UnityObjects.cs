@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object o) => o is Object other ? this == other : o == null && !Alive(this);
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name;
 
 		public static void Destroy(Object obj) => Engine.Destroy(obj);
 		public static void Destroy(Object obj, float t) => Engine.DestroyLater(obj, t);
