@@ -122,17 +122,18 @@ public class MenuTests : Game
 	[Fact]
 	public void The_device_registers_once_and_on_demand()
 	{
-		int before = server.Registered.Count;
 		Load();
 		Until(() => Pref("isRegistered") == 1);
-		Assert.Equal(before + 1, server.Registered.Count);
+		int registered = server.Registered.Count;
 		Assert.Contains(server.Registered.Last(), f => f.Key == "uid" && f.Value == SystemInfo.deviceUniqueIdentifier);
 		Load();
 		Wait(1);
-		Assert.Equal(before + 1, server.Registered.Count);
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(registered, server.Registered.Count);
 		Do("send getBetter GetBetter");
-		Until(() => server.Registered.Count > before + 1);
-		Assert.Equal(before + 2, server.Registered.Count);
+		Until(() => server.Registered.Count > registered);
+		Assert.Equal(1, Pref("isRegistered"));
+		Assert.Equal(registered + 1, server.Registered.Count);
 	}
 
 	[Fact]

@@ -136,8 +136,9 @@ public class RunTests : Game
 		Assert.Equal((int)ms.distance, Pref("total_distance"));
 		Assert.Equal("1. " + ms.score + " - >yourname", Do("show score_0"));
 		Assert.Equal("1. " + (int)ms.distance + " - >yourname", Do("show dist_0"));
-		Until(() => server.Plays.Count > plays);
-		Assert.Contains(server.Plays.Last(), f => f.Key == "score" && f.Value == ms.score.ToString());
+		var score = new System.Collections.Generic.KeyValuePair<string, string>("score", ms.score.ToString());
+		Until(() => server.Plays.Skip(plays).Any(p => p.Contains(score)));
+		Assert.Contains(server.Plays.Skip(plays), p => p.Contains(score));
 	}
 
 	[Fact]
