@@ -14,7 +14,7 @@ namespace ThinksquirrelSoftware.Utilities
 
 		public static void Shake(int numberOfShakes, Vector3 shakeAmount, Vector3 rotationAmount, float distance, float speed, float decay, float guiShakeModifier, bool multiplyByTimeScale)
 		{
-			foreach (var cam in Engine.scene.Where(g => !g.prefab).Select(g => g.GetComponent<Camera>()).Where(c => c != null).ToList())
+			foreach (var cam in Engine.Live.Select(g => g.GetComponent<Camera>()).Where(c => c != null).ToList())
 			{
 				if (!rest.ContainsKey(cam)) rest[cam] = (cam.transform.localPosition, cam.transform.localRotation);
 				var (pos, rot) = rest[cam];

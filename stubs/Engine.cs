@@ -37,10 +37,9 @@ namespace UnityEngine
 		/// <summary>Clears the world and the engine's static state; the seed makes Random repeatable.</summary>
 		public static void Reset(int seed)
 		{
-			foreach (var g in scene.ToList()) Destroy(g);
-			scene.Clear();
+			Clear();
 			scenes.Clear();
-			routines.Clear(); invokes.Clear(); destroys.Clear(); anims.Clear(); errors.Clear();
+			errors.Clear();
 			loaded = pendingLoad = -1;
 			time = realTime = fixedTime = 0;
 			frame = 0;
@@ -56,8 +55,7 @@ namespace UnityEngine
 		/// <summary>Destroys the scene and builds the one at index, waking its objects afterwards, as a loaded scene.</summary>
 		public static void Load(int index)
 		{
-			foreach (var g in scene.ToList()) Destroy(g);
-			routines.Clear(); invokes.Clear(); destroys.Clear(); anims.Clear();
+			Clear();
 			loaded = index;
 			iTween.added = false;
 			iTween.fade = 0;
@@ -67,6 +65,16 @@ namespace UnityEngine
 			toAwake = null;
 			foreach (var c in woken) Awaken(c);
 		}
+
+		/// <summary>Destroys the scene's objects and drops what ran on them.</summary>
+		static void Clear()
+		{
+			foreach (var g in scene.ToList()) Destroy(g);
+			routines.Clear(); invokes.Clear(); destroys.Clear(); anims.Clear();
+		}
+
+		/// <summary>The scene's objects, prefabs left out.</summary>
+		internal static IEnumerable<GameObject> Live => scene.Where(g => !g.prefab);
 
 		internal static int IndexOf(string name) => scenes.FindIndex(s => s.name == name);
 
@@ -150,7 +158,7 @@ namespace UnityEngine
 
 		internal static void DestroyLater(Object obj, float t) => destroys.Add((obj, time + t));
 
-		static IEnumerable<Behaviour> Behaviours() => scene.Where(g => !g.prefab).ToList().SelectMany(g => g.components.ToList()).OfType<Behaviour>();
+		static IEnumerable<Behaviour> Behaviours() => Live.ToList().SelectMany(g => g.components.ToList()).OfType<Behaviour>();
 
 		/// <summary>One frame: Start, FixedUpdate with the physics step, Update, coroutines, invokes, delayed destroys, tweens.</summary>
 		public static void Frame()

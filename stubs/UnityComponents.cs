@@ -84,12 +84,12 @@ namespace UnityEngine
 			if (ignore) ignored.Add(key); else ignored.Remove(key);
 		}
 
-		static IEnumerable<Collider> Colliders() => Engine.scene.Where(g => !g.prefab).SelectMany(g => g.components).OfType<Collider>().ToList();
+		static IEnumerable<Collider> Colliders() => Engine.Live.SelectMany(g => g.components).OfType<Collider>().ToList();
 
 		/// <summary>Moves the bodies, then tells each new overlap of a body with another collider.</summary>
 		internal static void Simulate()
 		{
-			var bodies = Engine.scene.Where(g => !g.prefab && g.rigidbody != null).Select(g => g.rigidbody).ToList();
+			var bodies = Engine.Live.Where(g => g.rigidbody != null).Select(g => g.rigidbody).ToList();
 			foreach (var rb in bodies.Where(rb => !rb.isKinematic)) rb.transform.position = rb.transform.position + rb.velocity * Engine.Step;
 			var now = new HashSet<(Collider, Collider)>();
 			var all = Colliders();

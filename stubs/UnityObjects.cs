@@ -115,8 +115,8 @@ namespace UnityEngine
 				if (!c.destroyed) Engine.Call(c, methodName, args);
 		}
 
-		public static GameObject Find(string name) => Engine.scene.FirstOrDefault(g => !g.prefab && g.name == name);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.scene.Where(g => !g.prefab && g.tag == tag).ToArray();
+		public static GameObject Find(string name) => Engine.Live.FirstOrDefault(g => g.name == name);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live.Where(g => g.tag == tag).ToArray();
 	}
 
 	public class Component : Object
