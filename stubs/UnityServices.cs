@@ -57,7 +57,7 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
 	}
 
-	/// <summary>Posts the form when made; done when the reply or the failure is in.</summary>
+	/// <summary>Posts the form when made; done when the reply or the failure is in, which a coroutine waiting on it waits for (within the client's timeout).</summary>
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
@@ -78,7 +78,7 @@ namespace UnityEngine
 			});
 		}
 
-		internal bool isDone => task.IsCompleted;
+		internal bool isDone => task.Wait(client.Timeout);
 		public string text { get { task.Wait(); return reply; } }
 		public string error { get { task.Wait(); return failure; } }
 		public void Dispose() { }

@@ -30,13 +30,6 @@ public abstract class Game : IDisposable
 	protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 	protected static string Do(string command) => Host.Do(command);
 	protected static void Wait(float seconds) => Engine.Run(seconds);
-	/// <summary>Runs frames until the condition holds (the server answers in real time), for at most 5 s.</summary>
-	protected static void Until(Func<bool> condition)
-	{
-		var watch = System.Diagnostics.Stopwatch.StartNew();
-		while (!condition() && watch.ElapsedMilliseconds < 5000) Engine.Frame();
-	}
-
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 	protected static bool Shown(string panel) => Get<UIPanel>(panel).enabled;
 

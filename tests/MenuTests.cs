@@ -123,15 +123,14 @@ public class MenuTests : Game
 	public void The_device_registers_once_and_on_demand()
 	{
 		Load();
-		Until(() => Pref("isRegistered") == 1);
+		Wait(0.1f);
 		int registered = server.Registered.Count;
 		Assert.Contains(server.Registered.Last(), f => f.Key == "uid" && f.Value == SystemInfo.deviceUniqueIdentifier);
 		Load();
 		Wait(1);
-		System.Threading.Thread.Sleep(200);
 		Assert.Equal(registered, server.Registered.Count);
 		Do("send getBetter GetBetter");
-		Until(() => server.Registered.Count > registered);
+		Wait(0.1f);
 		Assert.Equal(1, Pref("isRegistered"));
 		Assert.Equal(registered + 1, server.Registered.Count);
 	}
@@ -145,7 +144,8 @@ public class MenuTests : Game
 		try
 		{
 			Load();
-			Until(() => Shown("notif_panel"));
+			Wait(0.1f);
+			Assert.True(Shown("notif_panel"));
 			Assert.Equal("Hello", Do("show title_label"));
 			Assert.Equal("Welcome back", Do("show desc_label"));
 			Assert.Equal("tap", Get<notify>("notify").instruction);

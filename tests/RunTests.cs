@@ -137,7 +137,7 @@ public class RunTests : Game
 		Assert.Equal("1. " + ms.score + " - >yourname", Do("show score_0"));
 		Assert.Equal("1. " + (int)ms.distance + " - >yourname", Do("show dist_0"));
 		var score = new System.Collections.Generic.KeyValuePair<string, string>("score", ms.score.ToString());
-		Until(() => server.Plays.Skip(plays).Any(p => p.Contains(score)));
+		Wait(0.1f);
 		Assert.Contains(server.Plays.Skip(plays), p => p.Contains(score));
 	}
 
