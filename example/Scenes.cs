@@ -96,6 +96,7 @@ public static class Scenes
 		ms.UI_gameObject = Panel("UI", false, typeof(UI_rotation));
 		ms.UI_gameObject.GetComponent<UI_rotation>().mainSteering = ms;
 		ms.ui_panel = ms.UI_gameObject.GetComponent<UIPanel>();
+		ms.ui_panel.enabled = true;
 		ms.gameoverpanel_gameObject = Panel("gameover_panel");
 		ms.gameover_panel = ms.gameoverpanel_gameObject.GetComponent<UIPanel>();
 		ms.pause_panel_gameObject = Panel("pause_panel");
@@ -151,12 +152,14 @@ public static class Scenes
 		dis.voxel_rush = Obj("voxel_rush");
 		dis.red_voxel = Obj("red_voxel", typeof(UISprite));
 		dis.blue_voxel = Obj("blue_voxel", typeof(UISprite));
+		dis.GetComponent<UISprite>().alpha = dis.red_voxel.GetComponent<UISprite>().alpha = dis.blue_voxel.GetComponent<UISprite>().alpha = 0;
 		ms.disortion = dis;
 		var slow = new disortion_slowmotion[3];
 		for (int i = 0; i < 3; i++)
 		{
 			slow[i] = Obj("disortion_" + (i + 1), typeof(UISprite), typeof(disortion_slowmotion)).GetComponent<disortion_slowmotion>();
 			slow[i].enabled = false;
+			slow[i].GetComponent<UISprite>().alpha = 0;
 			(slow[i].up_limit, slow[i].down_limit, slow[i].height_min, slow[i].height_max) = (200, -200, 10, 60);
 		}
 		(ms.dis1, ms.dis2, ms.dis3) = (slow[0], slow[1], slow[2]);
@@ -191,8 +194,8 @@ public static class Scenes
 		dp.panel = ms.daily_challenge_panel;
 		Add<schowajDailyPanel>("schowajDailyPanel").panel = ms.daily_challenge_panel;
 
-		var mod = Fill(Obj("modulesBehavior", typeof(UIPanel), typeof(modulesBehavior)).GetComponent<modulesBehavior>());
-		mod.GetComponent<UIPanel>().enabled = false;
+		var mod = Fill(Panel("modulesBehavior", false, typeof(modulesBehavior)).GetComponent<modulesBehavior>());
+		foreach (var f in typeof(modulesBehavior).GetFields().Where(f => f.FieldType == typeof(UISprite))) ((UISprite)f.GetValue(mod)).alpha = 0.3f;
 		ms.modulesBehavior = mod;
 
 		var stat = Label("statystyki", typeof(statystyki)).GetComponent<statystyki>();
@@ -258,7 +261,7 @@ public static class Scenes
 		var statsBack = Add<stats_back>("stats_back");
 		(statsBack.panel, statsBack.mainSteering, statsBack.czo) = (ms.stats_panel, ms, 0);
 		Add<o>("o").panel = Panel("o_panel");
-		Obj("first_time_notif", typeof(UIPanel), typeof(firstTimeNotif)).GetComponent<firstTimeNotif>().key = "first_time_notif";
+		Panel("first_time_notif", false, typeof(firstTimeNotif)).GetComponent<firstTimeNotif>().key = "first_time_notif";
 		Obj("pingpong", typeof(Renderer), typeof(pingpong));
 		Panel("tweener", false, typeof(tweener)).GetComponent<tweener>().to = new Vector3(0, 0, 0);
 
@@ -292,6 +295,7 @@ public static class Scenes
 		var not = Obj("notenaf", typeof(UIPanel), typeof(notenaf)).GetComponent<notenaf>();
 		not.GetComponent<UIPanel>().alpha = 0;
 		(not.label_1, not.label_2, not.label_3) = (Add<UILabel>("label_1"), Add<UILabel>("label_2"), Add<UILabel>("label_3"));
+		(not.label_1.text, not.label_2.text) = ("upgrade", "bought");
 		(labels.label_1, labels.label_2, labels.label_3, labels.not_enough) = (not.label_1, not.label_2, not.label_3, not);
 		Fill(labels);
 

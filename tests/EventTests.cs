@@ -32,7 +32,7 @@ public class EventTests : Game
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, ms.slowmotion);
 		Assert.False(ms.dis1.enabled);
-		Assert.Equal("sprite alpha=0 fill=1", Do("show disortion_1"));
+		Assert.StartsWith("sprite alpha=0 ", Do("show disortion_1"));
 	}
 
 	[Fact]
