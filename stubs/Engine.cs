@@ -16,7 +16,7 @@ namespace UnityEngine
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
 		static List<Component> toAwake;
 		internal static int loaded = -1, pendingLoad = -1, frame;
-		internal static float time, realTime, fixedTime;
+		internal static float time, fixedTime;
 		internal static bool inFixed;
 		/// <summary>Set by Application.Quit: the host stops after this frame.</summary>
 		public static bool quit;
@@ -41,7 +41,7 @@ namespace UnityEngine
 			scenes.Clear();
 			errors.Clear();
 			loaded = pendingLoad = -1;
-			time = realTime = fixedTime = 0;
+			time = fixedTime = 0;
 			frame = 0;
 			quit = false;
 			Time.timeScale = 1;
@@ -166,7 +166,6 @@ namespace UnityEngine
 			frame++;
 			float dt = Step * Time.timeScale;
 			time += dt;
-			realTime += Step;
 			foreach (var b in Behaviours().Where(b => b.enabled && !b.started && !b.destroyed))
 			{
 				b.started = true;
