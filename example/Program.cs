@@ -46,7 +46,7 @@ public static class Host
 		if (go.GetComponent<UIPanel>() is UIPanel p) return string.Format(c, "panel enabled={0} alpha={1:0.##}", p.enabled, p.alpha) + (go.GetComponent<UIPanelAlpha>() is UIPanelAlpha a ? string.Format(c, " panelalpha={0:0.##}", a.alpha) : "");
 		if (go.GetComponent<UISlider>() is UISlider s) return string.Format(c, "slider {0:0.###}", s.sliderValue);
 		if (go.GetComponent<UISprite>() is UISprite sp) return string.Format(c, "sprite alpha={0:0.##} fill={1:0.##} color={2:0.##},{3:0.##},{4:0.##}", sp.alpha, sp.fillAmount, sp.color.r, sp.color.g, sp.color.b);
-		if (go.GetComponent<AudioSource>() is AudioSource au) return string.Format(c, "audio volume={0:0.##}", au.volume);
+		if (go.GetComponent<AudioSource>() is AudioSource au) return string.Format(c, "audio volume={0:0.##} playing={1}", au.volume, au.isPlaying);
 		if (go.GetComponent<UICheckbox>() is UICheckbox b) return "checkbox " + (b.isChecked ? "on" : "off");
 		return go.name + " at " + go.transform.position;
 	}

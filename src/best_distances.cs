@@ -82,12 +82,13 @@ public class best_distances : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Renames the entry last inserted by SubmitDistance with the stored player name.
+	/// Renames the entry last inserted by SubmitDistance with the stored player name, then saves.
 	/// </summary>
 	public virtual void OnSubmit()
 	{
 		nicki[lastpos] = PlayerPrefs.GetString("yourname");
 		Debug.Log(PlayerPrefs.GetString("yourname"));
+		SaveHighscores();
 		RenderDistances();
 	}
 

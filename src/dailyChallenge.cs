@@ -130,7 +130,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		// The index wraps by day of year: with 7 challenges, day 45 picks 45 % 7 = 3. An empty
 		// dailys throws on the modulo.
 		goal_daily_label.text = dailys[dzien % ((System.Array)dailys).Length].desc;
-		timer_daily_label.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("time left: ", (object)(23 - DateTime.Now.Hour)), "h "), (object)(60 - DateTime.Now.Minute)), "min");
+		timer_daily_label.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("time left: ", (object)(23 - DateTime.Now.Hour)), "h "), (object)(59 - DateTime.Now.Minute)), "min");
 		// Two-decimal percentage: 1500 of prefValue 2000 shows 75.00%. Float division by a zero
 		// prefValue gives Infinity or NaN, not an exception.
 		progress_daily_label.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Progress ", ((float)variable * 1f / ((float)dailys[dzien % ((System.Array)dailys).Length].prefValue * 1f) * 100).ToString("f2")), "%");

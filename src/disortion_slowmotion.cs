@@ -12,13 +12,15 @@ public class disortion_slowmotion : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		Debug.Log("Startuje");
-		// Changes also repeats from OnEnable, so one object can end up with two repeating
-		// schedules.
+		// OnEnable has already scheduled Changes; it is scheduled once again here, so only one
+		// repeating schedule stays.
+		CancelInvoke("Changes");
 		InvokeRepeating("Changes", 1f, 1f);
 	}
 	
 	public virtual void OnEnable () {
 		Debug.Log("enaplet");
+		CancelInvoke("Changes");
 		InvokeRepeating("Changes", 1f, 1f);
 	}
 	

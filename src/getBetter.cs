@@ -8,7 +8,7 @@ public class getBetter : MonoBehaviour {
 	public string URL;
 	
 	public getBetter () {
-		this.URL = "http://stats.example/getBetter.php";
+		this.URL = "https://stats.example/getBetter.php";
 	}
 	
 	/// <summary>
@@ -29,6 +29,7 @@ public class getBetter : MonoBehaviour {
 		if(w.error != null) {
 			print("sztynks");
 			print(w.error);
+			w.Dispose();
 		}
 		else {
 			print(w.text);

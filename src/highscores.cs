@@ -73,11 +73,12 @@ public class highscores : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Replaces the name in the last submitted slot with the saved player name.
+	/// Replaces the name in the last submitted slot with the saved player name, then saves.
 	/// </summary>
 	public virtual void OnSubmit () {
 		this.nicki[this.lastpos] = PlayerPrefs.GetString("yourname");
 		Debug.Log(PlayerPrefs.GetString("yourname"));
+		this.SaveHighscores();
 		this.RenderHighscores();
 	}
 	

@@ -181,6 +181,7 @@ public class labels : MonoBehaviour {
      _local0.Add("time",0.5f);
 	 
 	iTween.CameraFadeTo(_local0);
+	Time.timeScale = 1;
     yield return new WaitForSeconds(0.5f);
 			
 	Application.LoadLevel("gra");	

@@ -32,7 +32,7 @@ Refresh();
 	{
 	dzwieki.audio.volume=1;
 	music.GetComponent<UISprite>().color = Color.white;
-	dzwieki.audio.Pause();
+	dzwieki.audio.Play();
 	}
 	else
 	{

@@ -64,8 +64,10 @@ public UILabel action_label;
 	StartCoroutine(Load(i));
 	
 	form.AddField("id",i);	
+	w.Dispose();
 	w = new WWW(URL,form);
 	yield return w;
+	w.Dispose();
 	 
 	// Marks the id as shown before Load finishes, so a failed load is not retried on the next
 	// start.
@@ -74,6 +76,7 @@ public UILabel action_label;
 	}
 	}
 	
+	w.Dispose();
 	i++;
  }
 Debug.Log("End of feeds");
@@ -89,7 +92,7 @@ Debug.Log("End of feeds");
 	WWW w = new WWW(URL,form);
 	    yield return w;
     
-	if(w.error!=null) print(w.error);
+	if(w.error!=null) { print(w.error); w.Dispose(); }
 	else{
   convert(w.text,id);
   w.Dispose();

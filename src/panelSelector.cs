@@ -19,7 +19,7 @@ public GameObject distances;
 	if(source==1 && state==2)
 	{
 	// Slides the box to x1 and swaps the fades; the scores panel is disabled only after its 0.5
-	// second fade ends.
+	// second fade ends, unless scores were chosen again meanwhile.
 	TweenPosition.Begin(box,0.5f,new Vector3(x1,box.transform.localPosition.y,box.transform.localPosition.z));
 	TweenAlpha.Begin(scores,0.5f,0);
     	
@@ -28,7 +28,7 @@ public GameObject distances;
 	
 	state=1;
     yield return new WaitForSeconds(0.5f);
-	scores.GetComponent<UIPanel>().enabled=false;
+	if(state==1) scores.GetComponent<UIPanel>().enabled=false;
 	}
 	
 	if(source==2 && state==1)
@@ -43,7 +43,7 @@ public GameObject distances;
 
 	state=2;
     yield return new WaitForSeconds(0.5f);	
-	distances.GetComponent<UIPanel>().enabled=false;
+	if(state==2) distances.GetComponent<UIPanel>().enabled=false;
 	}
 	}
 

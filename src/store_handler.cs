@@ -75,24 +75,24 @@ public class store_handler:MonoBehaviour {
 		if (state==1) {
 			TweenAlpha.Begin(upgrades,0.2f,0);
 			// The panel is disabled only after its 0.2 s fade has finished, so it stays visible
-			// while fading out.
+			// while fading out, and not if its tab was chosen again meanwhile.
 			yield return new WaitForSeconds(0.2f);
-			upgrades.GetComponent<UIPanel>().enabled = false;
+			if (state!=1) upgrades.GetComponent<UIPanel>().enabled = false;
 		}
 		else if (state==2) {
 			TweenAlpha.Begin(power_ups,0.2f,0);
 			yield return new WaitForSeconds(0.2f);
-			power_ups.GetComponent<UIPanel>().enabled = false;
+			if (state!=2) power_ups.GetComponent<UIPanel>().enabled = false;
 		}
 		else if (state==3) {
 			TweenAlpha.Begin(modules,0.2f,0);
 			yield return new WaitForSeconds(0.2f);
-			modules.GetComponent<UIPanel>().enabled = false;
+			if (state!=3) modules.GetComponent<UIPanel>().enabled = false;
 		}
 		else if (state==4) {
 			TweenAlpha.Begin(store,0.2f,0);
 			yield return new WaitForSeconds(0.2f);
-			store.GetComponent<UIPanel>().enabled = false;
+			if (state!=4) store.GetComponent<UIPanel>().enabled = false;
 		}
 	}
 }

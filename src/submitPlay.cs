@@ -9,7 +9,7 @@ public string URL;
 
 	public submitPlay ()
 	{
-		URL="http://game-server.example/submitPlay.php";
+		URL="https://game-server.example/submitPlay.php";
 	}
 
 	/// <summary>
@@ -41,6 +41,7 @@ public string URL;
 	if(w.error!=null) {
 	print("sztynks");
 	print(w.error);
+	w.Dispose();
 	}
 	else{
 	print(w.text);

@@ -9,7 +9,7 @@ public string URL;
 
 	public test ()
 	{
-		URL="http://game-server.example/welcome.php";
+		URL="https://game-server.example/welcome.php";
 	}
 
 	/// <summary>
@@ -36,6 +36,7 @@ public string URL;
 	if(w.error!=null) {
 	print("sztynks");
 	print(w.error);
+	w.Dispose();
 	}
 	else{
 	print(w.text);

@@ -134,8 +134,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string method) =>
-			routines.RemoveAll(r => r.owner == owner && (method == null || r.it.GetType().Name.StartsWith("<" + method + ">")));
+		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine) =>
+			routines.RemoveAll(r => r.owner == owner && (routine == null || r.it == routine));
 
 		/// <summary>Moves a value over time: step gets the seconds passed and returns false when done. A new one on the same key replaces it.</summary>
 		internal static void Animate(object target, string kind, bool realTime, Func<float, bool> step) => anims[(target, kind)] = new Anim { step = step, real = realTime };

@@ -150,7 +150,7 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public float pitch { get; set; } = 1;
 		public float volume { get; set; } = 1;
-		internal bool isPlaying;
+		public bool isPlaying { get; private set; }
 		public void Play() => isPlaying = true;
 		public void Stop() => isPlaying = false;
 		public void Pause() => isPlaying = false;

@@ -209,8 +209,9 @@ namespace UnityEngine
 	{
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public void StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		/// <summary>Stops this behaviour's coroutines made by the method of that name.</summary>
-		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
+		/// <summary>As in Unity, stops only the coroutines started by name, and none is started by name here.</summary>
+		public void StopCoroutine(string methodName) { }
+		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, routine);
 		public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invoke { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);

@@ -33,6 +33,19 @@ public class EventTests : Game
 		Assert.Equal(1, ms.slowmotion);
 		Assert.False(ms.dis1.enabled);
 		Assert.StartsWith("sprite alpha=0 ", Do("show disortion_1"));
+
+		Ahead(ms.slowmo_gameobject, 0, 10);
+		Wait(1.5f);
+		Ahead(ms.slowmo_gameobject, 0, 10);
+		Wait(2.5f);
+		Assert.Equal(0.5f, Time.timeScale);
+		Crash();
+		Do("click reset");
+		Wait(0.5f);
+		ms.CancelInvoke("Rez");
+		Ahead(ms.slowmo_gameobject, 0, 10);
+		Wait(0.3f);
+		Assert.Equal(0.5f, Time.timeScale);
 	}
 
 	[Fact]
@@ -49,6 +62,13 @@ public class EventTests : Game
 		Assert.True(Shown("immune_panel"));
 		Wait(0.8f);
 		Assert.False(Shown("immune_panel"));
+		Ahead(ms.immune_gameobject, 0, 10);
+		Wait(3);
+		Ahead(ms.immune_gameobject, 0, 10);
+		Wait(4.5f);
+		Crash();
+		Assert.Equal(1, ms.playing);
+		Wait(2);
 		Crash();
 		Assert.Equal(0, ms.playing);
 	}

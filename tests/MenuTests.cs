@@ -36,6 +36,8 @@ public class MenuTests : Game
 		Assert.Equal("Bob", PlayerPrefs.GetString("yourname"));
 		Assert.EndsWith(" - Bob", Do("show score_0"));
 		Assert.EndsWith(" - Bob", Do("show dist_0"));
+		Assert.Equal("Bob", PlayerPrefs.GetString("nick_0"));
+		Assert.Equal("Bob", PlayerPrefs.GetString("d_nick_0"));
 
 		Do("click highscore_button");
 		Assert.Equal(1, Get<UIPanelAlpha>("hajskory").alpha);
@@ -107,7 +109,7 @@ public class MenuTests : Game
 		Assert.Equal(0, ms.audio_camera.audio.volume);
 		Do("click musicToggle");
 		Assert.Equal(1, Pref("music_on"));
-		Assert.Equal(1, ms.audio_camera.audio.volume);
+		Assert.Equal("audio volume=1 playing=True", Do("show AudioCamera"));
 		Assert.Equal(Color.white, Get<UISprite>("music").color);
 
 		Assert.Equal(1, ms.a_invert);

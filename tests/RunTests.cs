@@ -220,6 +220,7 @@ public class RunTests : Game
 		Assert.Equal(0, Application.loadedLevel);
 		Do("click upgrades");
 		Wait(1);
+		Time.timeScale = 0;
 		Do("key Escape");
 		Wait(1);
 		Assert.Equal(0, Application.loadedLevel);
