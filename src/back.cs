@@ -9,6 +9,7 @@ public class back : MonoBehaviour {
 	public IEnumerator OnClick () {
     iTween.CameraFadeAdd();
 	iTween.CameraFadeTo(iTween.Hash( "amount", 1, "time", 0.5f));	
+	Time.timeScale = 1;
 	yield return new WaitForSeconds(0.5f);
 	Application.LoadLevel("gra");
 	}

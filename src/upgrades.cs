@@ -15,6 +15,7 @@ public class upgrades : MonoBehaviour {
 				{"time", 0.5f},
 				{"ignoretimescale", true}
 			});
+		Time.timeScale = 1;
 		// Waits the length of the fade so the scene loads behind a black screen.
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevel("upgrades");

@@ -202,6 +202,7 @@ public class RunTests : Game
 		Assert.False(ms);
 		Assert.Equal(0, Ship.playing);
 		Assert.True(Pref("time_played") >= 2);
+		Do("send debugExecutor OnSelectionChange pause");
 		Do("key Escape");
 		Wait(1);
 		Assert.True(Engine.quit);
@@ -212,9 +213,11 @@ public class RunTests : Game
 	{
 		Load();
 		Wait(0.5f);
+		Do("send debugExecutor OnSelectionChange pause");
 		Do("click upgrades");
 		Wait(1);
 		Assert.Equal(1, Application.loadedLevel);
+		Time.timeScale = 0;
 		Do("click back");
 		Wait(1);
 		Assert.Equal(0, Application.loadedLevel);
