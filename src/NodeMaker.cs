@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [System.Serializable]
@@ -51,8 +50,8 @@ public class NodeMaker : UnityEngine.MonoBehaviour
 	{
 		float num = 50f;
 		float num2 = 5f;
-		string name = Boo.Lang.Runtime.RuntimeServices.op_Addition("path_node_", (object)i);
-		string name2 = Boo.Lang.Runtime.RuntimeServices.op_Addition("path_node_b", (object)i);
+		string name = "path_node_" + i;
+		string name2 = "path_node_b" + i;
 		((UnityEngine.Object)spline_path.AddSplineNode()).name = name;
 		((UnityEngine.Object)splineB_path.AddSplineNode()).name = name2;
 		// Nodes are looked up by name, so names must be unique in the scene or Find returns

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using System.Collections;
 using UnityEngine;
 
@@ -45,9 +44,9 @@ public class SecondSpline : UnityEngine.MonoBehaviour
 	public virtual IEnumerator nowy_punkt(int i)
 	{
 		yield return (object)new WaitForSeconds(0.01f);
-		string nazwa = Boo.Lang.Runtime.RuntimeServices.op_Addition("path_node_", (object)i);
-		((UnityEngine.Object)spline_path.AddSplineNode()).name = Boo.Lang.Runtime.RuntimeServices.op_Addition("b_", nazwa);
-		GameObject obj = GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("b_", nazwa));
+		string nazwa = "path_node_" + i;
+		((UnityEngine.Object)spline_path.AddSplineNode()).name = "b_" + nazwa;
+		GameObject obj = GameObject.Find("b_" + nazwa);
 		obj.transform.parent = spline_path_gameObject.transform;
 		// Copies the matching path_node_ made by NodeMaker. If that node is missing, Find returns
 		// null.

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using UnityScript.Lang;
 using UnityEngine;
 
 [System.Serializable]
@@ -108,9 +106,9 @@ public class achievements : UnityEngine.MonoBehaviour
 				// The test is strict, so a stat exactly equal to prefValue does not pass.
 				if (dist > Acziwmenty[num].prefValue)
 				{
-					Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Achievement ", Acziwmenty[num].name), " zaliczony! +"), Acziwmenty[num].points.ToString()), " punktow."));
+					Debug.Log("Achievement " + Acziwmenty[num].name + " zaliczony! +" + Acziwmenty[num].points.ToString() + " punktow.");
 					// The flag key is name + "_passed", so achievement names must be unique.
-					PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Acziwmenty[num].name, "_passed"), 1);
+					PlayerPrefs.SetInt(Acziwmenty[num].name + "_passed", 1);
 					Acziwmenty[num].zaliczony = 1;
 					iloscZdobytych++;
 				}
@@ -128,7 +126,7 @@ public class achievements : UnityEngine.MonoBehaviour
 		int num = 0;
 		while (num < ((System.Array)Acziwmenty).Length)
 		{
-			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Acziwmenty[num].name, "_passed"), 0);
+			PlayerPrefs.SetInt(Acziwmenty[num].name + "_passed", 0);
 			num++;
 		}
 	}
@@ -154,7 +152,7 @@ public class achievements : UnityEngine.MonoBehaviour
 		while (num < ((System.Array)Acziwmenty).Length)
 		{
 			// A missing key reads as 0, meaning not passed.
-			Acziwmenty[num].zaliczony = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Acziwmenty[num].name, "_passed"));
+			Acziwmenty[num].zaliczony = PlayerPrefs.GetInt(Acziwmenty[num].name + "_passed");
 			num++;
 		}
 	}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -36,8 +35,8 @@ public class best_distances : UnityEngine.MonoBehaviour
 		int num = 0;
 		while (num < highscoresCount)
 		{
-			string text = Boo.Lang.Runtime.RuntimeServices.op_Addition(prefix, (object)num);
-			((UILabel)GameObject.Find(text).GetComponent(typeof(UILabel))).text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((num + 1).ToString(), ". "), (object)wyniki[num]), " - "), nicki[num]);
+			string text = prefix + num;
+			((UILabel)GameObject.Find(text).GetComponent(typeof(UILabel))).text = (num + 1).ToString() + ". " + wyniki[num] + " - " + nicki[num];
 			num++;
 		}
 	}
@@ -99,8 +98,8 @@ public class best_distances : UnityEngine.MonoBehaviour
 	{
 		for (int i = 0; i < 15; i++)
 		{
-			wyniki[i] = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_wynik_", (object)i));
-			nicki[i] = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_nick_", (object)i));
+			wyniki[i] = PlayerPrefs.GetInt("d_wynik_" + i);
+			nicki[i] = PlayerPrefs.GetString("d_nick_" + i);
 		}
 	}
 
@@ -109,8 +108,8 @@ public class best_distances : UnityEngine.MonoBehaviour
 		// Saves only the first highscoresCount entries.
 		for (int i = 0; i < highscoresCount; i++)
 		{
-			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_wynik_", (object)i), wyniki[i]);
-			PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("d_nick_", (object)i), nicki[i]);
+			PlayerPrefs.SetInt("d_wynik_" + i, wyniki[i]);
+			PlayerPrefs.SetString("d_nick_" + i, nicki[i]);
 		}
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using System.Collections;
 using UnityEngine;
 
@@ -19,12 +18,7 @@ public class bigcube_tween_rotation : UnityEngine.MonoBehaviour
 	{
 		mainSteering = (mainSteering)GameObject.Find("vehicle").GetComponent("mainSteering");
 		Debug.Log(10f / mainSteering.fwd_speed * 32);
-		GameObject gameObject = ((Component)this).gameObject;
-		Hash hash = new Hash();
-		((System.Collections.Hashtable)hash).Add((object)"z", (object)0);
-		((System.Collections.Hashtable)hash).Add((object)"time", (object)(10f / mainSteering.fwd_speed * 32));
-		((System.Collections.Hashtable)hash).Add((object)"easetype", (object)"linear");
-		iTween.RotateTo(gameObject, (System.Collections.Hashtable)hash);
+		iTween.RotateTo(gameObject, iTween.Hash("z", 0, "time", 10f / mainSteering.fwd_speed * 32, "easetype", "linear"));
 		yield return (object)new WaitForSeconds((float)(10f / mainSteering.fwd_speed * 32 - 0.2f));
 		ThinksquirrelSoftware.Utilities.CameraShake.Shake();
 	}

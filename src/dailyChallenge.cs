@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang;
 using System.Collections;
-using UnityScript.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -61,14 +59,14 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		czyZaliczony = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("isDone_", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
-		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Zaliczony? ", (object)czyZaliczony));
+		czyZaliczony = PlayerPrefs.GetInt("isDone_" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year);
+		Debug.Log("Zaliczony? " + czyZaliczony);
 		near_missy_raz = 0;
 		wynik_raz = 0;
 		dystans_raz = 0;
-		near_missy_w_paru = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("misses", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
-		dystans_w_paru = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("distance", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
-		wynik_w_paru = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("score", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year));
+		near_missy_w_paru = PlayerPrefs.GetInt("misses" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year);
+		dystans_w_paru = PlayerPrefs.GetInt("distance" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year);
+		wynik_w_paru = PlayerPrefs.GetInt("score" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year);
 		dzien = DateTime.Now.DayOfYear;
 		aleCo val = dailys[dzien % ((System.Array)dailys).Length].typ;
 		if (val == aleCo.dystans_raz)
@@ -125,18 +123,18 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 			}
 		}
 		// data has the same day_year form as the PlayerPrefs key suffix.
-		data = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object)DateTime.Now.DayOfYear, "_"), (object)DateTime.Now.Year);
-		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(data, ", "), (object)dzien), " dzien roku."), "Daily #"), (dzien % ((System.Array)dailys).Length).ToString()), ", bo length="), (object)((System.Array)dailys).Length));
+		data = DateTime.Now.DayOfYear + "_" + DateTime.Now.Year;
+		Debug.Log(data + ", " + dzien + " dzien roku." + "Daily #" + (dzien % ((System.Array)dailys).Length).ToString() + ", bo length=" + ((System.Array)dailys).Length);
 		// The index wraps by day of year: with 7 challenges, day 45 picks 45 % 7 = 3. An empty
 		// dailys throws on the modulo.
 		goal_daily_label.text = dailys[dzien % ((System.Array)dailys).Length].desc;
-		timer_daily_label.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("time left: ", (object)(23 - DateTime.Now.Hour)), "h "), (object)(59 - DateTime.Now.Minute)), "min");
+		timer_daily_label.text = "time left: " + (23 - DateTime.Now.Hour) + "h " + (59 - DateTime.Now.Minute) + "min";
 		// Two-decimal percentage: 1500 of prefValue 2000 shows 75.00%. Float division by a zero
 		// prefValue gives Infinity or NaN, not an exception.
-		progress_daily_label.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Progress ", ((float)variable * 1f / ((float)dailys[dzien % ((System.Array)dailys).Length].prefValue * 1f) * 100).ToString("f2")), "%");
+		progress_daily_label.text = "Progress " + ((float)variable * 1f / ((float)dailys[dzien % ((System.Array)dailys).Length].prefValue * 1f) * 100).ToString("f2") + "%";
 		// The ratio is not capped here and can go above 1 once the goal is passed.
 		progress_daily_bar.sliderValue = (float)variable * 1f / ((float)dailys[dzien % ((System.Array)dailys).Length].prefValue * 1f);
-		reward_daily_label.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("reward: ", (object)dailys[dzien % ((System.Array)dailys).Length].reward), " V$");
+		reward_daily_label.text = "reward: " + dailys[dzien % ((System.Array)dailys).Length].reward + " V$";
 		// A challenge already completed today overrides the computed progress.
 		if (czyZaliczony == 1)
 		{
@@ -185,15 +183,15 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		{
 			variable = bonuxy_zebrane;
 		}
-		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("typ: ", (object)dzisiejszy.typ), ", wartosc: "), (object)variable), ", potrzeba: "), (object)dzisiejszy.prefValue));
+		Debug.Log("typ: " + dzisiejszy.typ + ", wartosc: " + variable + ", potrzeba: " + dzisiejszy.prefValue);
 		if (variable >= dzisiejszy.prefValue && czyZaliczony == 0)
 		{
-			Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Daily ", dzisiejszy.desc), " zaliczony! "));
+			Debug.Log("Daily " + dzisiejszy.desc + " zaliczony! ");
 			czyZaliczony = 1;
 			PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + dzisiejszy.reward);
 			// The flag is saved before the panel animation, so it persists even if the coroutine
 			// stops early.
-			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("isDone_", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year), 1);
+			PlayerPrefs.SetInt("isDone_" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year, 1);
 			((UIPanel)dailyDonePanel.GetComponent(typeof(UIPanel))).enabled = true;
 			TweenAlpha.Begin(dailyDonePanel, 1f, 1f);
 			yield return (object)new WaitForSeconds(2f);
@@ -226,9 +224,9 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ZapisWartosci()
 	{
-		PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("score", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year), wynik_w_paru);
-		PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("distance", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year), dystans_w_paru);
-		PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("misses", (object)DateTime.Now.DayOfYear), "_"), (object)DateTime.Now.Year), near_missy_w_paru);
+		PlayerPrefs.SetInt("score" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year, wynik_w_paru);
+		PlayerPrefs.SetInt("distance" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year, dystans_w_paru);
+		PlayerPrefs.SetInt("misses" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year, near_missy_w_paru);
 	}
 
 	public virtual void Main()

@@ -78,11 +78,7 @@ public class labels : MonoBehaviour {
 	   // The overlay starts fully opaque and fades to clear over 0.5s. ignoretimescale keeps it
 	   // running even if the game left timeScale at zero.
 	   iTween.CameraFadeAdd();				
-	    Boo.Lang.Hash _local0 = new Boo.Lang.Hash();
-        _local0.Add("amount",1);
-        _local0.Add("time",0.5f);
-        _local0.Add("ignoretimescale",true);
-		iTween.CameraFadeFrom( _local0);
+		iTween.CameraFadeFrom(iTween.Hash("amount",1,"time",0.5f,"ignoretimescale",true));
   
 	  Refresz();
   }
@@ -176,11 +172,7 @@ public class labels : MonoBehaviour {
 		
 		
 	iTween.CameraFadeAdd();				
-	 Boo.Lang.Hash _local0 = new Boo.Lang.Hash();
-     _local0.Add("amount",1);
-     _local0.Add("time",0.5f);
-	 
-	iTween.CameraFadeTo(_local0);
+	iTween.CameraFadeTo(iTween.Hash("amount",1,"time",0.5f));
 	Time.timeScale = 1;
     yield return new WaitForSeconds(0.5f);
 			
