@@ -52,8 +52,8 @@ public class NodeMaker : UnityEngine.MonoBehaviour
 		float num2 = 5f;
 		string name = "path_node_" + i;
 		string name2 = "path_node_b" + i;
-		((UnityEngine.Object)spline_path.AddSplineNode()).name = name;
-		((UnityEngine.Object)splineB_path.AddSplineNode()).name = name2;
+		spline_path.AddSplineNode().name = name;
+		splineB_path.AddSplineNode().name = name2;
 		// Nodes are looked up by name, so names must be unique in the scene or Find returns
 		// another object.
 		GameObject gameObject = GameObject.Find(name);
@@ -63,7 +63,7 @@ public class NodeMaker : UnityEngine.MonoBehaviour
 		// X lies in ±55, Y in ±5, and Z steps 50 per node, so node 3 sits 150 ahead of this
 		// object.
 		Vector3 vector = new Vector3(UnityEngine.Random.Range((0f - num2) - 50f, num2 + 50f), UnityEngine.Random.Range(0f - num2, num2), num * (float)i);
-		vector += ((Component)this).transform.position;
+		vector += transform.position;
 		gameObject.transform.position = vector;
 		gameObject2.transform.position = vector;
 		// Path B is offset from path A by up to half a unit, with X limited to -0.5..0.15.

@@ -17,9 +17,9 @@ public class PingPongTween : UnityEngine.MonoBehaviour
 	{
 		((UIPanel)co.GetComponent(typeof(UIPanel))).enabled = true;
 		TweenAlpha.Begin(co, czasTweenu, to);
-		yield return (object)new WaitForSeconds(odstep);
+		yield return new WaitForSeconds(odstep);
 		TweenAlpha.Begin(co, czasTweenu, from);
-		yield return (object)new WaitForSeconds(czasTweenu);
+		yield return new WaitForSeconds(czasTweenu);
 		((UIPanel)co.GetComponent(typeof(UIPanel))).enabled = false;
 	}
 
@@ -29,7 +29,7 @@ public class PingPongTween : UnityEngine.MonoBehaviour
 	public static IEnumerator SizeTween(GameObject co, float czasTweenu, float odstep, Vector3 to, Vector3 from)
 	{
 		TweenScale.Begin(co, czasTweenu, to);
-		yield return (object)new WaitForSeconds(odstep);
+		yield return new WaitForSeconds(odstep);
 		TweenScale.Begin(co, czasTweenu, from);
 	}
 

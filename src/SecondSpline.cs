@@ -30,10 +30,10 @@ public class SecondSpline : UnityEngine.MonoBehaviour
 		int count = punkty;
 		while (i < count)
 		{
-			((MonoBehaviour)this).StartCoroutine_Auto(nowy_punkt(i));
+			StartCoroutine_Auto(nowy_punkt(i));
 			i++;
 		}
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		// 5 segments per node gives 100 mesh segments for 20 nodes.
 		spline_smoothness = 5;
 		spline_path_mesh.segmentCount = punkty * spline_smoothness;
@@ -43,15 +43,15 @@ public class SecondSpline : UnityEngine.MonoBehaviour
 
 	public virtual IEnumerator nowy_punkt(int i)
 	{
-		yield return (object)new WaitForSeconds(0.01f);
+		yield return new WaitForSeconds(0.01f);
 		string nazwa = "path_node_" + i;
-		((UnityEngine.Object)spline_path.AddSplineNode()).name = "b_" + nazwa;
+		spline_path.AddSplineNode().name = "b_" + nazwa;
 		GameObject obj = GameObject.Find("b_" + nazwa);
 		obj.transform.parent = spline_path_gameObject.transform;
 		// Copies the matching path_node_ made by NodeMaker. If that node is missing, Find returns
 		// null.
 		Vector3 position = GameObject.Find(nazwa).transform.position;
-		position += ((Component)this).transform.position;
+		position += transform.position;
 		obj.transform.position = position;
 	}
 

@@ -20,7 +20,7 @@ public class UI_rotation : UnityEngine.MonoBehaviour
 		// the steering angle.
 		dir = Mathf.Clamp(Input.acceleration.x, -0.25f, 0.25f);
 		target = Quaternion.Euler(mainSteering.angle / 2, dir * -20, dir * -10);
-		((Component)this).transform.rotation = Quaternion.Lerp(((Component)this).transform.rotation, target, Time.deltaTime * 2);
+		transform.rotation = Quaternion.Lerp(transform.rotation, target, Time.deltaTime * 2);
 	}
 
 	public virtual void Main()

@@ -38,7 +38,7 @@ public class achievements : UnityEngine.MonoBehaviour
 		near_missy_ogolem = PlayerPrefs.GetInt("total_misses");
 		dystans_ogolem = PlayerPrefs.GetInt("total_distance");
 		wynik_ogolem = PlayerPrefs.GetInt("total_score");
-		((MonoBehaviour)this).InvokeRepeating("AktualizujWartosci", 0f, 2f);
+		InvokeRepeating("AktualizujWartosci", 0f, 2f);
 		PrzypiszZaliczenia();
 		Sprawdzacz();
 	}
@@ -52,7 +52,7 @@ public class achievements : UnityEngine.MonoBehaviour
 		iloscZdobytych = 0;
 		int num = 0;
 		int dist = 0;
-		while (num < ((System.Array)Acziwmenty).Length)
+		while (num < Acziwmenty.Length)
 		{
 			if (Acziwmenty[num].zaliczony == 0)
 			{
@@ -124,7 +124,7 @@ public class achievements : UnityEngine.MonoBehaviour
 	public virtual void ResetujAcziwmenty()
 	{
 		int num = 0;
-		while (num < ((System.Array)Acziwmenty).Length)
+		while (num < Acziwmenty.Length)
 		{
 			PlayerPrefs.SetInt(Acziwmenty[num].name + "_passed", 0);
 			num++;
@@ -149,7 +149,7 @@ public class achievements : UnityEngine.MonoBehaviour
 	public virtual void PrzypiszZaliczenia()
 	{
 		int num = 0;
-		while (num < ((System.Array)Acziwmenty).Length)
+		while (num < Acziwmenty.Length)
 		{
 			// A missing key reads as 0, meaning not passed.
 			Acziwmenty[num].zaliczony = PlayerPrefs.GetInt(Acziwmenty[num].name + "_passed");

@@ -19,7 +19,7 @@ public class bigcube_tween_rotation : UnityEngine.MonoBehaviour
 		mainSteering = (mainSteering)GameObject.Find("vehicle").GetComponent("mainSteering");
 		Debug.Log(10f / mainSteering.fwd_speed * 32);
 		iTween.RotateTo(gameObject, iTween.Hash("z", 0, "time", 10f / mainSteering.fwd_speed * 32, "easetype", "linear"));
-		yield return (object)new WaitForSeconds((float)(10f / mainSteering.fwd_speed * 32 - 0.2f));
+		yield return new WaitForSeconds((float)(10f / mainSteering.fwd_speed * 32 - 0.2f));
 		ThinksquirrelSoftware.Utilities.CameraShake.Shake();
 	}
 

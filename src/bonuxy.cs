@@ -13,9 +13,9 @@ public class bonuxy : UnityEngine.MonoBehaviour
   /// </summary>
   public virtual void Start()
   {
-    ((Component) this).transform.rotation = Quaternion.Euler((float) UnityEngine.Random.Range(0, 180), (float) UnityEngine.Random.Range(0, 180), (float) UnityEngine.Random.Range(0, 180));
+    transform.rotation = Quaternion.Euler(UnityEngine.Random.Range(0, 180), UnityEngine.Random.Range(0, 180), UnityEngine.Random.Range(0, 180));
     // The pickup removes itself 14 s after spawning.
-    UnityEngine.Object.Destroy((UnityEngine.Object) ((Component) this).gameObject, (float) 14);
+    UnityEngine.Object.Destroy(gameObject, 14);
   }
 
   public virtual void Main()

@@ -68,7 +68,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		dystans_w_paru = PlayerPrefs.GetInt("distance" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year);
 		wynik_w_paru = PlayerPrefs.GetInt("score" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year);
 		dzien = DateTime.Now.DayOfYear;
-		aleCo val = dailys[dzien % ((System.Array)dailys).Length].typ;
+		aleCo val = dailys[dzien % dailys.Length].typ;
 		if (val == aleCo.dystans_raz)
 		{
 			variable = dystans_raz;
@@ -124,17 +124,17 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		}
 		// data has the same day_year form as the PlayerPrefs key suffix.
 		data = DateTime.Now.DayOfYear + "_" + DateTime.Now.Year;
-		Debug.Log(data + ", " + dzien + " dzien roku." + "Daily #" + (dzien % ((System.Array)dailys).Length).ToString() + ", bo length=" + ((System.Array)dailys).Length);
+		Debug.Log(data + ", " + dzien + " dzien roku." + "Daily #" + (dzien % dailys.Length).ToString() + ", bo length=" + dailys.Length);
 		// The index wraps by day of year: with 7 challenges, day 45 picks 45 % 7 = 3. An empty
 		// dailys throws on the modulo.
-		goal_daily_label.text = dailys[dzien % ((System.Array)dailys).Length].desc;
+		goal_daily_label.text = dailys[dzien % dailys.Length].desc;
 		timer_daily_label.text = "time left: " + (23 - DateTime.Now.Hour) + "h " + (59 - DateTime.Now.Minute) + "min";
 		// Two-decimal percentage: 1500 of prefValue 2000 shows 75.00%. Float division by a zero
 		// prefValue gives Infinity or NaN, not an exception.
-		progress_daily_label.text = "Progress " + ((float)variable * 1f / ((float)dailys[dzien % ((System.Array)dailys).Length].prefValue * 1f) * 100).ToString("f2") + "%";
+		progress_daily_label.text = "Progress " + ((float)variable * 1f / ((float)dailys[dzien % dailys.Length].prefValue * 1f) * 100).ToString("f2") + "%";
 		// The ratio is not capped here and can go above 1 once the goal is passed.
-		progress_daily_bar.sliderValue = (float)variable * 1f / ((float)dailys[dzien % ((System.Array)dailys).Length].prefValue * 1f);
-		reward_daily_label.text = "reward: " + dailys[dzien % ((System.Array)dailys).Length].reward + " V$";
+		progress_daily_bar.sliderValue = (float)variable * 1f / ((float)dailys[dzien % dailys.Length].prefValue * 1f);
+		reward_daily_label.text = "reward: " + dailys[dzien % dailys.Length].reward + " V$";
 		// A challenge already completed today overrides the computed progress.
 		if (czyZaliczony == 1)
 		{
@@ -149,7 +149,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator sprawdzenie()
 	{
-		Challenge dzisiejszy = dailys[dzien % ((System.Array)dailys).Length];
+		Challenge dzisiejszy = dailys[dzien % dailys.Length];
 		aleCo typ = dzisiejszy.typ;
 		if (typ == aleCo.dystans_raz)
 		{
@@ -194,11 +194,11 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 			PlayerPrefs.SetInt("isDone_" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Year, 1);
 			((UIPanel)dailyDonePanel.GetComponent(typeof(UIPanel))).enabled = true;
 			TweenAlpha.Begin(dailyDonePanel, 1f, 1f);
-			yield return (object)new WaitForSeconds(2f);
+			yield return new WaitForSeconds(2f);
 			TweenAlpha.Begin(dailyDonePanel, 1f, 0f);
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 			((UIPanel)dailyDonePanel.GetComponent(typeof(UIPanel))).enabled = false;
-			((Behaviour)this).enabled = false;
+			enabled = false;
 		}
 	}
 

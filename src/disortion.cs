@@ -43,11 +43,11 @@ public class disortion : MonoBehaviour {
 	public virtual IEnumerator DisortionText () {
 		this.pos = new Vector3(0f,18.5f,0f);
 		this.size = new Vector3(75f,75f,1f);
-		this.voxel_rush.transform.localPosition = new Vector3((float)Random.Range(-100,100),(float)Random.Range(-100,100),0f);
-		this.voxel_rush.transform.localScale = new Vector3((float)Random.Range(120,200),(float)Random.Range(120,200),1f);
+		this.voxel_rush.transform.localPosition = new Vector3(Random.Range(-100,100),Random.Range(-100,100),0f);
+		this.voxel_rush.transform.localScale = new Vector3(Random.Range(120,200),Random.Range(120,200),1f);
 		yield return new WaitForSeconds(Random.Range(0.05f,0.1f));
-		this.voxel_rush.transform.localPosition = new Vector3((float)Random.Range(-100,100),(float)Random.Range(-100,100),0f);
-		this.voxel_rush.transform.localScale = new Vector3((float)Random.Range(120,200),(float)Random.Range(120,200),1f);
+		this.voxel_rush.transform.localPosition = new Vector3(Random.Range(-100,100),Random.Range(-100,100),0f);
+		this.voxel_rush.transform.localScale = new Vector3(Random.Range(120,200),Random.Range(120,200),1f);
 		yield return new WaitForSeconds(Random.Range(0.05f,0.1f));
 		this.voxel_rush.transform.localPosition = this.pos;
 		this.voxel_rush.transform.localScale = this.size;
@@ -58,7 +58,7 @@ public class disortion : MonoBehaviour {
 		TweenAlpha.Begin(this.red_voxel, 0.5f, 1f);
 		TweenAlpha.Begin(this.blue_voxel, 0.5f, 1f);
 		// With ints, Random.Range(1,2) always returns 1, so this wait is always one second.
-		yield return new WaitForSeconds((float)Random.Range(1,2));
+		yield return new WaitForSeconds(Random.Range(1,2));
 		TweenAlpha.Begin(this.red_voxel, 1f, 0f);
 		TweenAlpha.Begin(this.blue_voxel, 1f, 0f);
 	}

@@ -11,13 +11,13 @@ public class falling_obstacle : MonoBehaviour {
 		// Needs an object named "vehicle" that has mainSteering. Otherwise this line throws.
 		this.mainSteering = (mainSteering)GameObject.Find("vehicle").GetComponent("mainSteering");
 		this.losowana = Random.Range(10,30);
-		this.transform.localScale = new Vector3((float)this.losowana,(float)Random.Range(50,250),(float)this.losowana);
+		this.transform.localScale = new Vector3(this.losowana,Random.Range(50,250),this.losowana);
 		iTween.RotateTo(this.gameObject, new Hashtable() {
 				{"z", 90},
 				{"time", 10f / this.mainSteering.fwd_speed * 32},
 				{"easetype", "easeInQuart"}
 			});
-		Object.Destroy(this.gameObject, (float)6);
+		Object.Destroy(this.gameObject, 6);
 	}
 	
 	public virtual void Main() {

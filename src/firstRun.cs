@@ -24,7 +24,7 @@ public class firstRun : MonoBehaviour {
 			//it hides the gui at first
 			((UIPanel)this.start_panel.GetComponent(typeof(UIPanel))).enabled = false;
 			
-			yield return new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1);
 			//then enables the first gui
 			((UIPanel)this.first_startup_panel.GetComponent(typeof(UIPanel))).enabled = true;
 			TweenAlpha.Begin(this.first_startup_panel, 2f, 1f);
@@ -75,7 +75,7 @@ public class firstRun : MonoBehaviour {
 		
 		//hides the first panel
 		TweenAlpha.Begin(this.first_startup_panel, 2f, 0f);
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		((UIPanel)this.first_startup_panel.GetComponent(typeof(UIPanel))).enabled = false;
 		
 		//sets the PlayerPrefs.This present is no longer the first to run
@@ -91,14 +91,14 @@ public class firstRun : MonoBehaviour {
 	public virtual IEnumerator TutorialFirst () {
 		((UIPanel)this.tutorial1.GetComponent(typeof(UIPanel))).enabled = true;
 		TweenAlpha.Begin(this.tutorial1, 1f, 1f);
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		// Steering has no effect until this first panel has been shown for 3 seconds.
 		this.canBePassed = 1;
 	}
 	
 	public virtual IEnumerator TutorialSecond () {
 		TweenAlpha.Begin(this.tutorial1, 1f, 0f);
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		((UIPanel)this.tutorial1.GetComponent(typeof(UIPanel))).enabled = false;
 		
 		((UIPanel)this.tutorial2.GetComponent(typeof(UIPanel))).enabled = true;
@@ -110,28 +110,28 @@ public class firstRun : MonoBehaviour {
 				{"time", 1}
 			});
 		TweenAlpha.Begin(this.tutorial2, 1f, 1f);
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		StartCoroutine(TutorialThird());
 	}
 	
 	public virtual IEnumerator TutorialThird () {
 		TweenAlpha.Begin(this.tutorial2, 1f, 0f);
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		((UIPanel)this.tutorial2.GetComponent(typeof(UIPanel))).enabled = false;
 		
 		((UIPanel)this.tutorial3.GetComponent(typeof(UIPanel))).enabled = true;
 		TweenAlpha.Begin(this.tutorial3, 1f, 1f);
-		yield return new WaitForSeconds((float)5);
+		yield return new WaitForSeconds(5);
 		StartCoroutine(TutorialFourth());
 	}
 	
 	public virtual IEnumerator TutorialFourth () {
 		TweenAlpha.Begin(this.tutorial3, 1f, 0f);
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		((UIPanel)this.tutorial3.GetComponent(typeof(UIPanel))).enabled = false;
 		((UIPanel)this.tutorial4.GetComponent(typeof(UIPanel))).enabled = true;
 		TweenAlpha.Begin(this.tutorial4, 1f, 1f);
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		// Fades to black, ignoring timescale, before the game starts, so the switch is hidden.
 		iTween.CameraFadeAdd();
 		iTween.CameraFadeTo(new Hashtable() {

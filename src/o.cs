@@ -15,7 +15,7 @@ public class o : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnClick()
 	{
-		((MonoBehaviour)this).StartCoroutine_Auto(PingPongTween.AlphaTween(panel, 0.2f, 0.8f, 1f, 0));
+		StartCoroutine_Auto(PingPongTween.AlphaTween(panel, 0.2f, 0.8f, 1f, 0));
 	}
 
 	public virtual void Main()
