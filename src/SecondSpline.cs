@@ -27,8 +27,7 @@ public class SecondSpline : UnityEngine.MonoBehaviour
 	{
 		punkty = 20;
 		int i = 0;
-		int count = punkty;
-		while (i < count)
+		while (i < punkty)
 		{
 			StartCoroutine_Auto(nowy_punkt(i));
 			i++;

@@ -35,8 +35,7 @@ public class best_distances : UnityEngine.MonoBehaviour
 		int num = 0;
 		while (num < highscoresCount)
 		{
-			string text = prefix + num;
-			((UILabel)GameObject.Find(text).GetComponent(typeof(UILabel))).text = (num + 1).ToString() + ". " + wyniki[num] + " - " + nicki[num];
+			((UILabel)GameObject.Find(prefix + num).GetComponent(typeof(UILabel))).text = (num + 1).ToString() + ". " + wyniki[num] + " - " + nicki[num];
 			num++;
 		}
 	}
@@ -48,7 +47,6 @@ public class best_distances : UnityEngine.MonoBehaviour
 	public virtual void SubmitDistance(string name, int wynik)
 	{
 		int num = 0;
-		num = 0;
 		lastpos = 23;
 		while (wyniki[num] > wynik)
 		{
@@ -67,8 +65,7 @@ public class best_distances : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void PrzesunWdol(int param)
 	{
-		int num = 0;
-		num = 15;
+		int num = 15;
 		while (num >= param)
 		{
 			wyniki[num + 1] = wyniki[num];

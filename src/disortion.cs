@@ -18,20 +18,12 @@ public class disortion : MonoBehaviour {
 		((UISprite)this.gameObject.GetComponent(typeof(UISprite))).alpha = Random.Range(0.05f,0.25f);
 		// The int Random.Range excludes its upper bound, so the y position falls between -200 and
 		// 199.
-		int losowanie = Random.Range(-200,200);
-		Vector3 currentPos = this.gameObject.transform.localPosition;
-		float newY = (float)losowanie;
-		Vector3 changedPos = currentPos;
-		changedPos.y = newY;
-		Vector3 newPos = changedPos;
-		this.gameObject.transform.localPosition = newPos;
-		int losowanie_ = Random.Range(10,60);
-		Vector3 currentScale = this.gameObject.transform.localScale;
-		float newHeight = (float)losowanie_;
-		Vector3 changedScale = currentScale;
-		changedScale.y = newHeight;
-		Vector3 newScale = changedScale;
-		this.gameObject.transform.localScale = newScale;
+		Vector3 changedPos = this.gameObject.transform.localPosition;
+		changedPos.y = Random.Range(-200,200);
+		this.gameObject.transform.localPosition = changedPos;
+		Vector3 changedScale = this.gameObject.transform.localScale;
+		changedScale.y = Random.Range(10,60);
+		this.gameObject.transform.localScale = changedScale;
 		yield return new WaitForSeconds(Random.Range(0.05f,0.15f));
 		((UISprite)this.gameObject.GetComponent(typeof(UISprite))).alpha = 0;
 	}

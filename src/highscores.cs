@@ -20,15 +20,9 @@ public class highscores : MonoBehaviour {
 	}
 	
 	public virtual void RenderHighscores () {
-		System.Int32 num;
-		
 		// Each row needs a label object named prefix plus its index, for example "score_0".
-		for(num = 0; num < this.highscoresCount; num++) {
-			string labelPrefix = this.prefix;
-			System.Int32 index = num;
-			
-			string name = labelPrefix + index;
-			((UILabel)GameObject.Find(name).GetComponent(typeof(UILabel))).text = ""+(num + 1) + ". " + this.wyniki[num] + " - " + this.nicki[num];
+		for(int num = 0; num < this.highscoresCount; num++) {
+			((UILabel)GameObject.Find(this.prefix + num).GetComponent(typeof(UILabel))).text = ""+(num + 1) + ". " + this.wyniki[num] + " - " + this.nicki[num];
 		}
 	}
 	
@@ -37,8 +31,7 @@ public class highscores : MonoBehaviour {
 	/// redraws.
 	/// </summary>
 	public virtual void SubmitScore (string name, int wynik) {
-		System.Int32 i;
-		i = 0;
+		int i = 0;
 		
 		this.lastpos = 23;
 		// The scan stops at the first score that is less than or equal to wynik, so a tie goes
@@ -59,9 +52,7 @@ public class highscores : MonoBehaviour {
 	/// Moves entries from index param to 15 down by one place, then clears the slot at param.
 	/// </summary>
 	public virtual void PrzesunWdol (int param) {
-		System.Int32 num2;
-		
-		for(num2 = 15; num2 >= param; num2--) {
+		for(int num2 = 15; num2 >= param; num2--) {
 			this.wyniki[num2 + 1] = this.wyniki[num2];
 			this.nicki[num2 + 1] = this.nicki[num2];
 		}
@@ -93,18 +84,9 @@ public class highscores : MonoBehaviour {
 	//ZAPIS WYNIKÓW DO PLIKU OGÓLNEGO GRY
 	//PlayerFPrefs wbrew nazwie wszystko obsługuje
 	public virtual void SaveHighscores () {
-		System.Int32 num3;
-		
-		for(num3 = 0; num3 < this.highscoresCount; num3++) {
-			string scorePrefix = "wynik_";
-			System.Int32 index = num3;
-			
-			string key = scorePrefix + index;
-			PlayerPrefs.SetInt(key, this.wyniki[num3]);
-			string nickPrefix = "nick_";
-			
-			string nickKey = nickPrefix + num3;
-			PlayerPrefs.SetString(nickKey, this.nicki[num3]);
+		for(int num3 = 0; num3 < this.highscoresCount; num3++) {
+			PlayerPrefs.SetInt("wynik_" + num3, this.wyniki[num3]);
+			PlayerPrefs.SetString("nick_" + num3, this.nicki[num3]);
 		}
 	}
 	

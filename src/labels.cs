@@ -68,11 +68,8 @@ public class labels : MonoBehaviour {
   
   public virtual void Start () {
 
-  string msg;
-		
 		if(GoogleAnalytics.instance){
-			msg="Shop Screen";
-			GoogleAnalytics.instance.LogScreen(msg);
+			GoogleAnalytics.instance.LogScreen("Shop Screen");
 		}	
 	  
 	   // The overlay starts fully opaque and fades to clear over 0.5s. ignoretimescale keeps it

@@ -11,8 +11,7 @@ public bool czy_schowac;
 	/// is visible.
 	/// </summary>
 	public IEnumerator OnClick () {
-	bool tak = true;
-	if(czy_schowac==tak)
+	if(czy_schowac)
 	{
 	TweenAlpha.Begin(panel,0.5f,0);
     yield return new WaitForSeconds(0.5f);
