@@ -37,7 +37,7 @@ Refresh();
 	else
 	{
 	dzwieki.audio.volume=0;
-	music.GetComponent<UISprite>().color = new Color(0.5f,0.5f,0.5f);	
+	music.GetComponent<UISprite>().color = Color.grey;	
 	}
 	}
 }

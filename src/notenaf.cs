@@ -26,7 +26,7 @@ public class notenaf : MonoBehaviour {
 	transform.localPosition= new Vector3(28,-100,transform.localPosition.z);
 	transform.localScale = new Vector3 (Losowanie(0.4f,0.6f),Losowanie(0.4f,0.6f),Losowanie(0.4f,0.6f));
 	yield return new WaitForSeconds (0.06f);
-	transform.localScale = new Vector3 (1,1,1);
+	transform.localScale = Vector3.one;
 	transform.localPosition= new Vector3(Losowanie(-100,100),Losowanie(-100,100),transform.localPosition.z);
 	
 	yield return new WaitForSeconds (0.06f);
@@ -34,7 +34,7 @@ public class notenaf : MonoBehaviour {
 	transform.localPosition= new Vector3(Losowanie(-100,300),Losowanie(-100,100),transform.localPosition.z);
 		
 	yield return new WaitForSeconds (Losowanie(0.08f,0.2f));
-	transform.localScale = new Vector3 (1,1,1);
+	transform.localScale = Vector3.one;
 	transform.localPosition= new Vector3(Losowanie(-100,300),Losowanie(-100,10),transform.localPosition.z);	
 		
 	yield return new WaitForSeconds (0.5f);

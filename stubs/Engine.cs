@@ -260,6 +260,11 @@ namespace UnityEngine
 		public static int sleepTimeout { get; set; }
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class RenderSettings
 	{
 		public static Color fogColor { get; set; }

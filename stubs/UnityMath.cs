@@ -86,11 +86,12 @@ namespace UnityEngine
 		public static Color blue => new Color(0, 0, 1);
 		public static Color red => new Color(1, 0, 0);
 		public static Color white => new Color(1, 1, 1);
+		public static Color grey => new Color(0.5f, 0.5f, 0.5f);
 	}
 
 	public static class Mathf
 	{
-		internal const float Deg2Rad = MathF.PI / 180, Rad2Deg = 180 / MathF.PI;
+		public const float Deg2Rad = MathF.PI / 180, Rad2Deg = 57.29578f;
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int value) => Math.Abs(value);
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
