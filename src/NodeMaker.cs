@@ -30,12 +30,12 @@ public class NodeMaker : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		int num = 0;
+		int i = 0;
 		punkty = 20;
-		while (num < punkty)
+		while (i < punkty)
 		{
-			nowy_punkt(num);
-			num++;
+			nowy_punkt(i);
+			i++;
 		}
 		spline_smoothness = 10;
 		spline_path_mesh.segmentCount = punkty * spline_smoothness;
@@ -48,26 +48,26 @@ public class NodeMaker : UnityEngine.MonoBehaviour
 
 	public virtual void nowy_punkt(int i)
 	{
-		float num = 50f;
-		float num2 = 5f;
-		string name = "path_node_" + i;
-		string name2 = "path_node_b" + i;
-		spline_path.AddSplineNode().name = name;
-		splineB_path.AddSplineNode().name = name2;
+		float odstep = 50f;
+		float rozrzut = 5f;
+		string nazwa = "path_node_" + i;
+		string nazwaB = "path_node_b" + i;
+		spline_path.AddSplineNode().name = nazwa;
+		splineB_path.AddSplineNode().name = nazwaB;
 		// Nodes are looked up by name, so names must be unique in the scene or Find returns
 		// another object.
-		GameObject gameObject = GameObject.Find(name);
-		GameObject gameObject2 = GameObject.Find(name2);
-		gameObject.transform.parent = spline_path_gameObject.transform;
-		gameObject2.transform.parent = splineB_path_gameObject.transform;
+		GameObject wezel = GameObject.Find(nazwa);
+		GameObject wezelB = GameObject.Find(nazwaB);
+		wezel.transform.parent = spline_path_gameObject.transform;
+		wezelB.transform.parent = splineB_path_gameObject.transform;
 		// X lies in ±55, Y in ±5, and Z steps 50 per node, so node 3 sits 150 ahead of this
 		// object.
-		Vector3 vector = new Vector3(UnityEngine.Random.Range((0f - num2) - 50f, num2 + 50f), UnityEngine.Random.Range(0f - num2, num2), num * (float)i);
-		vector += transform.position;
-		gameObject.transform.position = vector;
-		gameObject2.transform.position = vector;
+		Vector3 pozycja = new Vector3(UnityEngine.Random.Range((0f - rozrzut) - 50f, rozrzut + 50f), UnityEngine.Random.Range(0f - rozrzut, rozrzut), odstep * (float)i);
+		pozycja += transform.position;
+		wezel.transform.position = pozycja;
+		wezelB.transform.position = pozycja;
 		// Path B is offset from path A by up to half a unit, with X limited to -0.5..0.15.
-		gameObject2.transform.position = gameObject2.transform.position + new Vector3(UnityEngine.Random.Range(-0.5f, 0.15f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f));
+		wezelB.transform.position = wezelB.transform.position + new Vector3(UnityEngine.Random.Range(-0.5f, 0.15f), UnityEngine.Random.Range(-0.5f, 0.5f), UnityEngine.Random.Range(-0.5f, 0.5f));
 	}
 
 	public virtual void Main()

@@ -50,52 +50,52 @@ public class achievements : UnityEngine.MonoBehaviour
 	public virtual void Sprawdzacz()
 	{
 		iloscZdobytych = 0;
-		int num = 0;
-		int dist = 0;
-		while (num < Acziwmenty.Length)
+		int i = 0;
+		int wartosc = 0;
+		while (i < Acziwmenty.Length)
 		{
-			if (Acziwmenty[num].zaliczony == 0)
+			if (Acziwmenty[i].zaliczony == 0)
 			{
-				typy val = Acziwmenty[num].typ;
+				typy val = Acziwmenty[i].typ;
 				if (val == typy.dystans)
 				{
-					dist = dystans;
+					wartosc = dystans;
 				}
 				else
 				{
 					if (val == typy.wynik)
 					{
-						dist = wynik;
+						wartosc = wynik;
 					}
 					else
 					{
 						if (val == typy.zagrania)
 						{
-							dist = zagrania;
+							wartosc = zagrania;
 						}
 						else
 						{
 							if (val == typy.near_missy)
 							{
-								dist = near_missy;
+								wartosc = near_missy;
 							}
 							else
 							{
 								if (val == typy.near_missy_ogolem)
 								{
-									dist = near_missy_ogolem;
+									wartosc = near_missy_ogolem;
 								}
 								else
 								{
 									if (val == typy.dystans_ogolem)
 									{
-										dist = dystans_ogolem;
+										wartosc = dystans_ogolem;
 									}
 									else
 									{
 										if (val == typy.wynik_ogolem)
 										{
-											dist = wynik_ogolem;
+											wartosc = wynik_ogolem;
 										}
 									}
 								}
@@ -104,16 +104,16 @@ public class achievements : UnityEngine.MonoBehaviour
 					}
 				}
 				// The test is strict, so a stat exactly equal to prefValue does not pass.
-				if (dist > Acziwmenty[num].prefValue)
+				if (wartosc > Acziwmenty[i].prefValue)
 				{
-					Debug.Log("Achievement " + Acziwmenty[num].name + " zaliczony! +" + Acziwmenty[num].points.ToString() + " punktow.");
+					Debug.Log("Achievement " + Acziwmenty[i].name + " zaliczony! +" + Acziwmenty[i].points.ToString() + " punktow.");
 					// The flag key is name + "_passed", so achievement names must be unique.
-					PlayerPrefs.SetInt(Acziwmenty[num].name + "_passed", 1);
-					Acziwmenty[num].zaliczony = 1;
+					PlayerPrefs.SetInt(Acziwmenty[i].name + "_passed", 1);
+					Acziwmenty[i].zaliczony = 1;
 					iloscZdobytych++;
 				}
 			}
-			num++;
+			i++;
 		}
 	}
 
@@ -123,11 +123,11 @@ public class achievements : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ResetujAcziwmenty()
 	{
-		int num = 0;
-		while (num < Acziwmenty.Length)
+		int i = 0;
+		while (i < Acziwmenty.Length)
 		{
-			PlayerPrefs.SetInt(Acziwmenty[num].name + "_passed", 0);
-			num++;
+			PlayerPrefs.SetInt(Acziwmenty[i].name + "_passed", 0);
+			i++;
 		}
 	}
 
@@ -148,12 +148,12 @@ public class achievements : UnityEngine.MonoBehaviour
 
 	public virtual void PrzypiszZaliczenia()
 	{
-		int num = 0;
-		while (num < Acziwmenty.Length)
+		int i = 0;
+		while (i < Acziwmenty.Length)
 		{
 			// A missing key reads as 0, meaning not passed.
-			Acziwmenty[num].zaliczony = PlayerPrefs.GetInt(Acziwmenty[num].name + "_passed");
-			num++;
+			Acziwmenty[i].zaliczony = PlayerPrefs.GetInt(Acziwmenty[i].name + "_passed");
+			i++;
 		}
 	}
 

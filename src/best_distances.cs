@@ -32,11 +32,11 @@ public class best_distances : UnityEngine.MonoBehaviour
 
 	public virtual void RenderDistances()
 	{
-		int num = 0;
-		while (num < highscoresCount)
+		int i = 0;
+		while (i < highscoresCount)
 		{
-			((UILabel)GameObject.Find(prefix + num).GetComponent(typeof(UILabel))).text = (num + 1).ToString() + ". " + wyniki[num] + " - " + nicki[num];
-			num++;
+			((UILabel)GameObject.Find(prefix + i).GetComponent(typeof(UILabel))).text = (i + 1).ToString() + ". " + wyniki[i] + " - " + nicki[i];
+			i++;
 		}
 	}
 
@@ -46,16 +46,16 @@ public class best_distances : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void SubmitDistance(string name, int wynik)
 	{
-		int num = 0;
+		int i = 0;
 		lastpos = 23;
-		while (wyniki[num] > wynik)
+		while (wyniki[i] > wynik)
 		{
-			num++;
+			i++;
 		}
-		PrzesunWdol(num);
-		wyniki[num] = wynik;
-		nicki[num] = name;
-		lastpos = num;
+		PrzesunWdol(i);
+		wyniki[i] = wynik;
+		nicki[i] = name;
+		lastpos = i;
 		SaveHighscores();
 		RenderDistances();
 	}
@@ -65,12 +65,12 @@ public class best_distances : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void PrzesunWdol(int param)
 	{
-		int num = 15;
-		while (num >= param)
+		int i = 15;
+		while (i >= param)
 		{
-			wyniki[num + 1] = wyniki[num];
-			nicki[num + 1] = nicki[num];
-			num--;
+			wyniki[i + 1] = wyniki[i];
+			nicki[i + 1] = nicki[i];
+			i--;
 		}
 		wyniki[param] = 0;
 		nicki[param] = "nic";

@@ -21,8 +21,8 @@ public class highscores : MonoBehaviour {
 	
 	public virtual void RenderHighscores () {
 		// Each row needs a label object named prefix plus its index, for example "score_0".
-		for(int num = 0; num < this.highscoresCount; num++) {
-			((UILabel)GameObject.Find(this.prefix + num).GetComponent(typeof(UILabel))).text = ""+(num + 1) + ". " + this.wyniki[num] + " - " + this.nicki[num];
+		for(int i = 0; i < this.highscoresCount; i++) {
+			((UILabel)GameObject.Find(this.prefix + i).GetComponent(typeof(UILabel))).text = ""+(i + 1) + ". " + this.wyniki[i] + " - " + this.nicki[i];
 		}
 	}
 	
@@ -52,9 +52,9 @@ public class highscores : MonoBehaviour {
 	/// Moves entries from index param to 15 down by one place, then clears the slot at param.
 	/// </summary>
 	public virtual void PrzesunWdol (int param) {
-		for(int num2 = 15; num2 >= param; num2--) {
-			this.wyniki[num2 + 1] = this.wyniki[num2];
-			this.nicki[num2 + 1] = this.nicki[num2];
+		for(int i = 15; i >= param; i--) {
+			this.wyniki[i + 1] = this.wyniki[i];
+			this.nicki[i + 1] = this.nicki[i];
 		}
 		
 		this.wyniki[param] = 0;
@@ -84,9 +84,9 @@ public class highscores : MonoBehaviour {
 	//ZAPIS WYNIKÓW DO PLIKU OGÓLNEGO GRY
 	//PlayerFPrefs wbrew nazwie wszystko obsługuje
 	public virtual void SaveHighscores () {
-		for(int num3 = 0; num3 < this.highscoresCount; num3++) {
-			PlayerPrefs.SetInt("wynik_" + num3, this.wyniki[num3]);
-			PlayerPrefs.SetString("nick_" + num3, this.nicki[num3]);
+		for(int i = 0; i < this.highscoresCount; i++) {
+			PlayerPrefs.SetInt("wynik_" + i, this.wyniki[i]);
+			PlayerPrefs.SetString("nick_" + i, this.nicki[i]);
 		}
 	}
 	

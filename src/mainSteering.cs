@@ -242,13 +242,13 @@ public class mainSteering : MonoBehaviour{
 	public System.Collections.IEnumerator Resume() { StartCoroutine_Auto( music_start()); vehicle.rigidbody.isKinematic = false; paused = 0; Time.timeScale = (slowmotion == 2 && i_slowmo < 100) ? 0.5f : 1; TweenAlpha.Begin(pause_panel_gameObject, 0.25f, 0);				TweenAlpha.Begin(UI_gameObject, 0.25f, 1); yield return new WaitForSeconds(0.25f); pause_panel.enabled = false;}
 	public System.Collections.IEnumerator wyjscie() { PlayerPrefs.SetInt("time_played", ((int)((PlayerPrefs.GetInt("time_played") + czas)))); iTween.CameraFadeTo(new Hashtable() {{"amount", 1}, {"time", 0.5f}, {"ignoretimescale", true}}); Time.timeScale = 1; yield return new WaitForSeconds(0.5f); Application.Quit();}
 	/// <summary>
-	/// multiper is the combo value when this miss happened. Only the latest miss, whose value still
+	/// combo is the combo value when this miss happened. Only the latest miss, whose value still
 	/// equals combo_value after 2.2 s, resets the combo, so each new miss keeps the streak alive.
 	/// </summary>
-	public System.Collections.IEnumerator near_miss(int multiper) {	near_miss_panel.GetComponent<UIPanel>().enabled = true; miss_label.GetComponent<UILabel>().color = Color.black; HSBColor kolor = new HSBColor(UnityEngine.Random.Range(0.0f, 1.0f), 1.0f, 1.0f);Debug.Log(kolor.ToString());	light_colour = HSBColor.ToColor(kolor);
+	public System.Collections.IEnumerator near_miss(int combo) {	near_miss_panel.GetComponent<UIPanel>().enabled = true; miss_label.GetComponent<UILabel>().color = Color.black; HSBColor kolor = new HSBColor(UnityEngine.Random.Range(0.0f, 1.0f), 1.0f, 1.0f);Debug.Log(kolor.ToString());	light_colour = HSBColor.ToColor(kolor);
 		left_gradient.GetComponent<UISprite>().color = light_colour; right_gradient.GetComponent<UISprite>().color = light_colour;
 		left_gradient.GetComponent<UISprite>().alpha = 0;
-		right_gradient.GetComponent<UISprite>().alpha = 0;	swiatlo.light.color = light_colour; if (!(isCombo)){TweenAlpha.Begin(near_miss_panel, 0.2f, 1); miss_label.GetComponent<UILabel>().text = (("Near Miss x ") + (combo_value)); isCombo = true;}	near_miss_count++;	miss_label.animation.Play("grow");	miss_label.GetComponent<UILabel>().text = ((("Near Miss x ") + (combo_value))); bonus_points = (int)((combo_value * (fwd_speed * modifier))); equation_label.GetComponent<UILabel>().text = (((((((fwd_speed * modifier).ToString("f2")) + (" speed x ")) + (combo_value)) + ("combo = +")) + (bonus_points.ToString("f2"))) + ("points")); score += bonus_points; yield return new WaitForSeconds(2.2f); if ((multiper == combo_value)){swiatlo.light.color = Color.white; combo_value = 0; isCombo = false; TweenAlpha.Begin(near_miss_panel, 0.1f, 0); yield return new WaitForSeconds(0.1f); near_miss_panel.GetComponent<UIPanel>().enabled = false;}}
+		right_gradient.GetComponent<UISprite>().alpha = 0;	swiatlo.light.color = light_colour; if (!(isCombo)){TweenAlpha.Begin(near_miss_panel, 0.2f, 1); miss_label.GetComponent<UILabel>().text = (("Near Miss x ") + (combo_value)); isCombo = true;}	near_miss_count++;	miss_label.animation.Play("grow");	miss_label.GetComponent<UILabel>().text = ((("Near Miss x ") + (combo_value))); bonus_points = (int)((combo_value * (fwd_speed * modifier))); equation_label.GetComponent<UILabel>().text = (((((((fwd_speed * modifier).ToString("f2")) + (" speed x ")) + (combo_value)) + ("combo = +")) + (bonus_points.ToString("f2"))) + ("points")); score += bonus_points; yield return new WaitForSeconds(2.2f); if ((combo == combo_value)){swiatlo.light.color = Color.white; combo_value = 0; isCombo = false; TweenAlpha.Begin(near_miss_panel, 0.1f, 0); yield return new WaitForSeconds(0.1f); near_miss_panel.GetComponent<UIPanel>().enabled = false;}}
 	/// <summary>
 	/// A slider value of 0 is treated as unset and replaced by the saved sensitivity. Both sliders
 	/// are then kept equal and the value is saved.
@@ -304,11 +304,11 @@ public class mainSteering : MonoBehaviour{
 	/// <summary>
 	/// Lowers pitch by 0.1 every 0.1 s, about 1 s to silence.
 	/// </summary>
-	public System.Collections.IEnumerator music_fade() {float vol = 1; while ((vol > 0)){vol -= 0.1f; audio_camera.audio.pitch = vol; yield return new WaitForSeconds(0.1f);}}
+	public System.Collections.IEnumerator music_fade() {float pitch = 1; while ((pitch > 0)){pitch -= 0.1f; audio_camera.audio.pitch = pitch; yield return new WaitForSeconds(0.1f);}}
 	/// <summary>
 	/// Raises pitch from 0 to 1 over about 1 s.
 	/// </summary>
-	public System.Collections.IEnumerator music_start() {float vol = 0; while ((vol < 1)){vol += 0.1f; audio_camera.audio.pitch = vol; yield return new WaitForSeconds(0.1f);}}
+	public System.Collections.IEnumerator music_start() {float pitch = 0; while ((pitch < 1)){pitch += 0.1f; audio_camera.audio.pitch = pitch; yield return new WaitForSeconds(0.1f);}}
 	/// <summary>
 	/// Reveals one character every czas / length seconds, so the whole text takes czas.
 	/// </summary>
@@ -359,11 +359,11 @@ public class mainSteering : MonoBehaviour{
 	/// <summary>
 	/// Moves the grey level by 0.01 every 0.01 s. From 0.933 to 0 takes about 94 steps.
 	/// </summary>
-	public System.Collections.IEnumerator TweenujKolor(float from, float to) { Color kolor; var time = from; if ((from < to)){while ((time < to)){kolor = new Color(time, time, time, 0); game_camera.backgroundColor = kolor; RenderSettings.fogColor = kolor; time += 0.01f; yield return new WaitForSeconds(0.01f);}} else {while ((time > to)){kolor = new Color(time, time, time, 0); game_camera.backgroundColor = kolor; RenderSettings.fogColor = kolor; time -= 0.01f; yield return new WaitForSeconds(0.01f);}}}
+	public System.Collections.IEnumerator TweenujKolor(float from, float to) { Color kolor; var szarosc = from; if ((from < to)){while ((szarosc < to)){kolor = new Color(szarosc, szarosc, szarosc, 0); game_camera.backgroundColor = kolor; RenderSettings.fogColor = kolor; szarosc += 0.01f; yield return new WaitForSeconds(0.01f);}} else {while ((szarosc > to)){kolor = new Color(szarosc, szarosc, szarosc, 0); game_camera.backgroundColor = kolor; RenderSettings.fogColor = kolor; szarosc -= 0.01f; yield return new WaitForSeconds(0.01f);}}}
 	/// <summary>
 	/// Moves fog end distance by 1 every 0.01 s. From 300 to 150 takes 150 steps.
 	/// </summary>
-	public System.Collections.IEnumerator TweenujFog(int from, int to) { int time = from; if ((from > to)){while ((time > to)){RenderSettings.fogEndDistance = time; time-=1; yield return new WaitForSeconds(0.01f);}} else {while ((time < to)){RenderSettings.fogEndDistance = time; time+=1; yield return new WaitForSeconds(0.01f);}}}
+	public System.Collections.IEnumerator TweenujFog(int from, int to) { int odleglosc = from; if ((from > to)){while ((odleglosc > to)){RenderSettings.fogEndDistance = odleglosc; odleglosc-=1; yield return new WaitForSeconds(0.01f);}} else {while ((odleglosc < to)){RenderSettings.fogEndDistance = odleglosc; odleglosc+=1; yield return new WaitForSeconds(0.01f);}}}
 	public System.Collections.IEnumerator ZnikajStatsPanel() { TweenAlpha.Begin(stats_panel, 0.5f, 0); active_panel = 0; yield return new WaitForSeconds(0.5f); stats_panel.GetComponent<UIPanel>().enabled = false;}
 	/// <summary>
 	/// Closing highscores returns back-key handling to level 1.
