@@ -62,7 +62,7 @@ public class NodeMaker : UnityEngine.MonoBehaviour
 		wezelB.transform.parent = splineB_path_gameObject.transform;
 		// X lies in ±55, Y in ±5, and Z steps 50 per node, so node 3 sits 150 ahead of this
 		// object.
-		Vector3 pozycja = new Vector3(UnityEngine.Random.Range((0f - rozrzut) - 50f, rozrzut + 50f), UnityEngine.Random.Range(0f - rozrzut, rozrzut), odstep * (float)i);
+		Vector3 pozycja = new Vector3(UnityEngine.Random.Range(-rozrzut - 50f, rozrzut + 50f), UnityEngine.Random.Range(-rozrzut, rozrzut), odstep * i);
 		pozycja += transform.position;
 		wezel.transform.position = pozycja;
 		wezelB.transform.position = pozycja;

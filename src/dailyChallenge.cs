@@ -124,7 +124,7 @@ public class dailyChallenge : UnityEngine.MonoBehaviour
 		}
 		// data has the same day_year form as the PlayerPrefs key suffix.
 		data = DateTime.Now.DayOfYear + "_" + DateTime.Now.Year;
-		Debug.Log(data + ", " + dzien + " dzien roku." + "Daily #" + (dzien % dailys.Length).ToString() + ", bo length=" + dailys.Length);
+		Debug.Log(data + ", " + dzien + " dzien roku.Daily #" + (dzien % dailys.Length).ToString() + ", bo length=" + dailys.Length);
 		// The index wraps by day of year: with 7 challenges, day 45 picks 45 % 7 = 3. An empty
 		// dailys throws on the modulo.
 		goal_daily_label.text = dailys[dzien % dailys.Length].desc;

@@ -82,7 +82,7 @@ public class highscores : MonoBehaviour {
 	}
 	
 	//ZAPIS WYNIKÓW DO PLIKU OGÓLNEGO GRY
-	//PlayerFPrefs wbrew nazwie wszystko obsługuje
+	//PlayerPrefs wbrew nazwie wszystko obsługuje
 	public virtual void SaveHighscores () {
 		for(int i = 0; i < this.highscoresCount; i++) {
 			PlayerPrefs.SetInt("wynik_" + i, this.wyniki[i]);
